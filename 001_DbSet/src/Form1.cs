@@ -1,0 +1,9 @@
+namespace DbSet
+{
+    /// <summary>
+    /// DbSet のメッセージボックスの親ウィンドウ（表示はしない）
+    /// </summary>
+    public class Form1 : System.Windows.Forms.Form
+    {
+    }
+}
