@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -45,6 +48,62 @@ namespace bririmex.Tests
 
         /// <summary>Runs action on the thread that owns the form.</summary>
         public static void On(Control c, Action action) { c.Invoke(action); }
+
+        /// <summary>Starts action on the form's thread without waiting (for clicks that open a dialog).</summary>
+        public static void Post(Control c, Action action) { Posted.Add(c.BeginInvoke(action)); }
+
+        static readonly List<IAsyncResult> Posted = new List<IAsyncResult>();
+
+        /// <summary>A control or other field of a form, by its name.</summary>
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Calls a handler or other method of a form, by its name.</summary>
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Starts bririmex as a user does and waits for its main window.</summary>
+        public static Form010 StartMain(out Thread main)
+        {
+            main = Start(() => typeof(Form010).Assembly.EntryPoint.Invoke(null, null));
+            return WaitForm<Form010>();
+        }
+
+        public static void CloseMain(Form010 f, Thread main)
+        {
+            foreach (var d in OpenForms().Where(x => x != f)) On(d, d.Close);
+            foreach (var p in Posted) p.AsyncWaitHandle.WaitOne(10000);
+            Posted.Clear();
+            On(f, f.Close);
+            Assert.True(main.Join(10000));
+        }
+
+        /// <summary>
+        /// Puts an xdg-open on PATH that records what the program opens; returns the log file.
+        /// </summary>
+        public static string FakeOpen()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "bririmex-open");
+            Directory.CreateDirectory(dir);
+            var log = Path.Combine(dir, "opened.log");
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + log + "\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            var path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(dir)) Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            File.Delete(log);
+            return log;
+        }
+
+        public static string WaitFile(string path, int ms = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!File.Exists(path) && DateTime.Now < end) Thread.Sleep(100);
+            return File.ReadAllText(path);
+        }
 
         /// <summary>
         /// Answers every message box that opens while the result is not disposed: presses the button

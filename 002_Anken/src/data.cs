@@ -4,16 +4,16 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
-namespace Anken
+namespace bririmex
 {
-    class data
+    partial class data
     {
 
         /// <summary>
         /// All members are static, so every instance shares one set of values; it works as global
         /// state for the single project being edited, plus the column map of the loaded sheet.
         /// </summary>
-        public struct Buken
+        public partial struct Buken
         {
             //取込案件確認用
             public static int readcount = 0;
@@ -139,7 +139,7 @@ namespace Anken
         }
 
 
-        public struct Bui
+        public partial struct Bui
         {
             public static string JAtsu = "";
             public static string Sheihin = "";

@@ -127,7 +127,7 @@ namespace bririmex
 		{
 			DataTable dt = new DataTable();
 			string strLocation = "30";
-			strLocation = AppData.Buken.KojoC;
+			strLocation = data.Buken.KojoC;
 
 			// Values above 30 become "30" and values below become "20"; a value of exactly 30
 			// keeps KojoC's own text.

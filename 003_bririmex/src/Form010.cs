@@ -11,6 +11,9 @@ namespace bririmex
         private MenuStrip menuStrip1;
         private ToolStripMenuItem FileMenu;
         private ToolStripMenuItem EndItem;
+        private ToolStripMenuItem ToolMenu;
+        private ToolStripMenuItem AnkenItem;
+        private ToolStripMenuItem CalendarItem;
         private System.ComponentModel.IContainer components = null;
 
         public Form010()
@@ -21,6 +24,22 @@ namespace bririmex
         private void EndItem_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// 案件一覧
+        /// </summary>
+        private void AnkenItem_Click(object sender, EventArgs e)
+        {
+            using (var f = new Form001())
+            {
+                f.ShowDialog(this);
+            }
+        }
+
+        private void CalendarItem_Click(object sender, EventArgs e)
+        {
+            calendar.Cal_Show();
         }
 
         /// <summary>
@@ -45,12 +64,15 @@ namespace bririmex
             menuStrip1 = new MenuStrip();
             FileMenu = new ToolStripMenuItem();
             EndItem = new ToolStripMenuItem();
+            ToolMenu = new ToolStripMenuItem();
+            AnkenItem = new ToolStripMenuItem();
+            CalendarItem = new ToolStripMenuItem();
             menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip1
             // 
-            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu });
+            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, ToolMenu });
             menuStrip1.Location = new System.Drawing.Point(0, 0);
             menuStrip1.Name = "menuStrip1";
             menuStrip1.Size = new System.Drawing.Size(984, 24);
@@ -67,6 +89,24 @@ namespace bririmex
             EndItem.Name = "EndItem";
             EndItem.Text = "終了(&X)";
             EndItem.Click += new System.EventHandler(this.EndItem_Click);
+            // 
+            // ToolMenu
+            // 
+            ToolMenu.DropDownItems.AddRange(new ToolStripItem[] { AnkenItem, CalendarItem });
+            ToolMenu.Name = "ToolMenu";
+            ToolMenu.Text = "ツール(&T)";
+            // 
+            // AnkenItem
+            // 
+            AnkenItem.Name = "AnkenItem";
+            AnkenItem.Text = "案件一覧";
+            AnkenItem.Click += new System.EventHandler(this.AnkenItem_Click);
+            // 
+            // CalendarItem
+            // 
+            CalendarItem.Name = "CalendarItem";
+            CalendarItem.Text = "カレンダー";
+            CalendarItem.Click += new System.EventHandler(this.CalendarItem_Click);
             // 
             // Form010
             // 

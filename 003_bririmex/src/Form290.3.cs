@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using System.Data.SQLite;
-using Insproject;
-using jugg;
-using @using;
 
 namespace bririmex
 {

@@ -13,6 +13,7 @@ namespace bririmex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            msystem.Setup_Read(Application.StartupPath + "\\setup.xml");
             Application.Run(new Form010());
         }
     }

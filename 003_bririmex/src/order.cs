@@ -805,7 +805,7 @@ namespace bririmex
                         kikakuMsg = "          ";
                         panelChk.pdata.Msg_str3 = "";
                         stddata.Joubi(itype, seihinNo);
-                        if (panelChk.Kikakuhin_Chk(seihinNo, fields[0]))
+                        if (panelChk.Kikakuhin_Chk(seihinNo, fields[0], 0))
                         {
                             // The check message goes in front of ten spaces and is then cut to 10
                             // characters. A short message is therefore padded to a fixed
