@@ -57,7 +57,11 @@ namespace bririmex.Tests
         /// <summary>A control or other field of a form, by its name.</summary>
         public static T Get<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            for (var t = owner.GetType(); ; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(owner);
+            }
         }
 
         /// <summary>Calls a handler or other method of a form, by its name.</summary>
@@ -66,20 +70,56 @@ namespace bririmex.Tests
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
         }
 
-        /// <summary>Starts bririmex as a user does and waits for its main window.</summary>
-        public static Form010 StartMain(out Thread main)
+        static readonly string SetupFile = Path.Combine(Application.StartupPath, "setup.xml");
+        static readonly string Setup = File.ReadAllText(SetupFile);
+
+        /// <summary>
+        /// Starts bririmex as a user does and waits for its main window; the settings file is the
+        /// shipped one unless keepSetup.
+        /// </summary>
+        public static Form010 StartMain(out Thread main, bool keepSetup = false)
         {
+            if (!keepSetup) File.WriteAllText(SetupFile, Setup);
             main = Start(() => typeof(Form010).Assembly.EntryPoint.Invoke(null, null));
             return WaitForm<Form010>();
         }
 
-        public static void CloseMain(Form010 f, Thread main)
+        public static void CloseMain(Form010 f, Thread main, bool keepSetup = false)
         {
             foreach (var d in OpenForms().Where(x => x != f)) On(d, d.Close);
-            foreach (var p in Posted) p.AsyncWaitHandle.WaitOne(10000);
-            Posted.Clear();
+            Settle();
             On(f, f.Close);
             Assert.True(main.Join(10000));
+            if (!keepSetup) File.WriteAllText(SetupFile, Setup);
+        }
+
+        /// <summary>
+        /// Clicks the menu item (or button) of the form that opens the named file dialog, and
+        /// answers that dialog with path.
+        /// </summary>
+        public static void ChooseFile(Form owner, string item, string dialog, string path)
+        {
+            var d = Get<FileDialog>(owner, dialog);
+            Post(owner, () => Get<ToolStripItem>(owner, item).PerformClick());
+            var end = DateTime.Now.AddSeconds(30);
+            Form f = null;
+            while ((f = Get<Form>(d, "form")) == null || !f.Visible)
+            {
+                if (DateTime.Now > end) throw new TimeoutException(dialog + " did not open");
+                Thread.Sleep(100);
+            }
+            On(f, () =>
+            {
+                Get<ComboBox>(d, "fileNameComboBox").Text = path;
+                Get<Button>(d, "openSaveButton").PerformClick();
+            });
+        }
+
+        /// <summary>Waits until the posted clicks have returned (their dialogs and message boxes closed).</summary>
+        public static void Settle()
+        {
+            foreach (var p in Posted) p.AsyncWaitHandle.WaitOne(30000);
+            Posted.Clear();
         }
 
         /// <summary>

@@ -385,7 +385,7 @@ namespace bririmex
 							dt_count[0] = System.Convert.ToInt32(rdr[0]);
 						}
 					}
-					cmd.CommandText = "SELECT MAX(MJUCHUDNO) FROM MJUCHUD_TBL;";
+					cmd.CommandText = "SELECT MAX(MJUCHUDNO_MC8) FROM MJUCHUD_TBL;";
 					using (var rdr = cmd.ExecuteReader())
 					{
 						while (rdr.Read())

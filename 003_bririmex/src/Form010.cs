@@ -1,24 +1,166 @@
 using System;
+using System.Data;
+using System.IO;
 using System.Windows.Forms;
 
 namespace bririmex
 {
     /// <summary>
-    /// 工程画面（メイン画面）
+    /// 工程画面（メイン画面）：物件ファイル、物件情報、部位一覧
     /// </summary>
     public class Form010 : System.Windows.Forms.Form
     {
         private MenuStrip menuStrip1;
         private ToolStripMenuItem FileMenu;
+        private ToolStripMenuItem NewItem;
+        private ToolStripMenuItem OpenItem;
+        private ToolStripMenuItem JoinItem;
+        private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem EndItem;
+        private ToolStripMenuItem BuiMenu;
+        private ToolStripMenuItem DelItem;
         private ToolStripMenuItem ToolMenu;
         private ToolStripMenuItem AnkenItem;
         private ToolStripMenuItem CalendarItem;
+        private Label FileL;
+        private DataGridView BukenGrid;
+        private DataGridViewTextBoxColumn Koumoku;
+        private DataGridViewTextBoxColumn Atai;
+        private Button BukenSaveB;
+        private DataGridView dataGridView1;
+        private OpenFileDialog openFileDialog1;
+        private SaveFileDialog saveFileDialog1;
         private System.ComponentModel.IContainer components = null;
+
+        // 物件情報の表示名
+        static readonly string[] BukenLabel = {
+            "取扱い", "工場コード", "事業所コード", "代理店コード", "代理店担当者", "取引先事業所", "物件ID", "物件No", "物件名",
+            "物件名（請求）", "提出日", "種別", "都道府県", "住所", "郵便番号", "電話", "FAX", "担当者",
+            "担当者カナ", "作成者", "設計事務所", "設計コード", "元請", "元請コード", "工事店", "工事店コード", "構造", "用途",
+            "耐火", "建物高さ(m)", "地表面粗度区分", "基準風速", "風荷重計算(1)", "作成ソフト" };
 
         public Form010()
         {
             InitializeComponent();
+        }
+
+        private void Form010_Load(object sender, EventArgs e)
+        {
+            if (msystem.Mysetup.OpenFileName != "" && File.Exists(msystem.Mysetup.OpenFileName))
+                Project_Open(msystem.Mysetup.OpenFileName);
+            else
+                msystem.Mysetup.OpenFileName = "";
+            Menu_Set();
+        }
+
+        private void Menu_Set()
+        {
+            bool open = msystem.Mysetup.OpenFileName != "";
+            JoinItem.Enabled = open;
+            BuiMenu.Enabled = open;
+            BukenSaveB.Enabled = open;
+        }
+
+        /// <summary>
+        /// 物件ファイルを開く（足りない表は作る）
+        /// </summary>
+        private void Project_Open(string path)
+        {
+            data.Db_Create(path);
+            msystem.Mysetup.OpenFileName = path;
+            msystem.Setup_Write(Application.StartupPath + "\\setup.xml");
+            FileL.Text = path;
+            Buken_Show();
+            Data_Load();
+            Menu_Set();
+        }
+
+        private void Buken_Show()
+        {
+            data.Project_Load();
+            BukenGrid.Rows.Clear();
+            for (int i = 0; i < data.BukenCols.Length; i++)
+                BukenGrid.Rows.Add(BukenLabel[i], data.Buken_Value(data.BukenCols[i]));
+        }
+
+        /// <summary>
+        /// 部位一覧の読込み（選択行はそのまま）
+        /// </summary>
+        public void Data_Load()
+        {
+            int sel = dataGridView1.CurrentRow == null ? 0 : dataGridView1.CurrentRow.Index;
+            dataGridView1.Rows.Clear();
+            if (msystem.Mysetup.OpenFileName == "") return;
+            data.Bui_Load();
+            for (int i = 1; i < data.Bui.maxnum; i++)
+            {
+                dataGridView1.Rows.Add(i, data.Bui.MBunrui[i], data.Bui.SeihinMei[i], data.Bui.SeihinNo[i], data.Bui.MSWarifu[i],
+                    data.Bui.MJatu[i], data.Bui.MAisyou[i], data.Bui.Kibonyubi[i], data.Bui.KJGoukeisu[i], data.Bui.KJGoukeiM3[i],
+                    data.Bui.MJuchuID[i]);
+            }
+            if (dataGridView1.Rows.Count > 0)
+                dataGridView1.CurrentCell = dataGridView1[0, Math.Min(sel, dataGridView1.Rows.Count - 1)];
+        }
+
+        // 選択中の部位（1～、無いとき 0）
+        private int Bui_No()
+        {
+            return dataGridView1.CurrentRow == null ? 0 : dataGridView1.CurrentRow.Index + 1;
+        }
+
+        private void NewItem_Click(object sender, EventArgs e)
+        {
+            if (saveFileDialog1.ShowDialog(this) != DialogResult.OK) return;
+            if (File.Exists(saveFileDialog1.FileName))
+            {
+                MessageBox.Show("同じ名前のファイルがあります！", "確認", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            Project_Open(saveFileDialog1.FileName);
+        }
+
+        private void OpenItem_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog1.ShowDialog(this) != DialogResult.OK) return;
+            Project_Open(openFileDialog1.FileName);
+        }
+
+        /// <summary>
+        /// 物件情報の保存
+        /// </summary>
+        private void BukenSaveB_Click(object sender, EventArgs e)
+        {
+            BukenGrid.EndEdit();
+            for (int i = 0; i < data.BukenCols.Length; i++)
+                data.Buken_Value(data.BukenCols[i], (BukenGrid[1, i].Value ?? "").ToString());
+            data.Project_Save();
+        }
+
+        private void DelItem_Click(object sender, EventArgs e)
+        {
+            int i = Bui_No();
+            if (i == 0) return;
+            if (MessageBox.Show("【" + data.Bui.MSWarifu[i] + "】" + data.Bui.SeihinMei[i] + " を削除しますか？", "削除確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+            data.Bui_Delete(data.Bui.MJuchuID[i]);
+            Data_Load();
+        }
+
+        /// <summary>
+        /// 物件データの結合（重複する部位があれば確認）
+        /// </summary>
+        private void JoinItem_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog1.ShowDialog(this) != DialogResult.OK) return;
+            string add = openFileDialog1.FileName;
+            int n = datajoin.CountDuplicateOrders(add);
+            if (n > 0)
+            {
+                string ids = "";
+                foreach (DataRow r in datajoin.Err_Table(add).Rows) ids += "\n" + r[0] + "  " + r[1];
+                if (MessageBox.Show("重複する部位が " + n + " 件あります。結合しますか？" + ids, "結合確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+            }
+            datajoin.Join_Data(add);
+            Data_Load();
         }
 
         private void EndItem_Click(object sender, EventArgs e)
@@ -27,7 +169,7 @@ namespace bririmex
         }
 
         /// <summary>
-        /// 案件一覧
+        /// 案件一覧（閉じたら物件情報を読み直す）
         /// </summary>
         private void AnkenItem_Click(object sender, EventArgs e)
         {
@@ -35,6 +177,7 @@ namespace bririmex
             {
                 f.ShowDialog(this);
             }
+            if (msystem.Mysetup.OpenFileName != "") Buken_Show();
         }
 
         private void CalendarItem_Click(object sender, EventArgs e)
@@ -63,16 +206,32 @@ namespace bririmex
         {
             menuStrip1 = new MenuStrip();
             FileMenu = new ToolStripMenuItem();
+            NewItem = new ToolStripMenuItem();
+            OpenItem = new ToolStripMenuItem();
+            JoinItem = new ToolStripMenuItem();
+            toolStripSeparator1 = new ToolStripSeparator();
             EndItem = new ToolStripMenuItem();
+            BuiMenu = new ToolStripMenuItem();
+            DelItem = new ToolStripMenuItem();
             ToolMenu = new ToolStripMenuItem();
             AnkenItem = new ToolStripMenuItem();
             CalendarItem = new ToolStripMenuItem();
+            FileL = new Label();
+            BukenGrid = new DataGridView();
+            Koumoku = new DataGridViewTextBoxColumn();
+            Atai = new DataGridViewTextBoxColumn();
+            BukenSaveB = new Button();
+            dataGridView1 = new DataGridView();
+            openFileDialog1 = new OpenFileDialog();
+            saveFileDialog1 = new SaveFileDialog();
             menuStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)BukenGrid).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)dataGridView1).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip1
             // 
-            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, ToolMenu });
+            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, BuiMenu, ToolMenu });
             menuStrip1.Location = new System.Drawing.Point(0, 0);
             menuStrip1.Name = "menuStrip1";
             menuStrip1.Size = new System.Drawing.Size(984, 24);
@@ -80,15 +239,45 @@ namespace bririmex
             // 
             // FileMenu
             // 
-            FileMenu.DropDownItems.AddRange(new ToolStripItem[] { EndItem });
+            FileMenu.DropDownItems.AddRange(new ToolStripItem[] { NewItem, OpenItem, JoinItem, toolStripSeparator1, EndItem });
             FileMenu.Name = "FileMenu";
             FileMenu.Text = "ファイル(&F)";
+            // 
+            // NewItem
+            // 
+            NewItem.Name = "NewItem";
+            NewItem.Text = "新規作成(&N)";
+            NewItem.Click += new System.EventHandler(this.NewItem_Click);
+            // 
+            // OpenItem
+            // 
+            OpenItem.Name = "OpenItem";
+            OpenItem.Text = "開く(&O)";
+            OpenItem.Click += new System.EventHandler(this.OpenItem_Click);
+            // 
+            // JoinItem
+            // 
+            JoinItem.Name = "JoinItem";
+            JoinItem.Text = "物件データ結合";
+            JoinItem.Click += new System.EventHandler(this.JoinItem_Click);
             // 
             // EndItem
             // 
             EndItem.Name = "EndItem";
             EndItem.Text = "終了(&X)";
             EndItem.Click += new System.EventHandler(this.EndItem_Click);
+            // 
+            // BuiMenu
+            // 
+            BuiMenu.DropDownItems.AddRange(new ToolStripItem[] { DelItem });
+            BuiMenu.Name = "BuiMenu";
+            BuiMenu.Text = "部位(&B)";
+            // 
+            // DelItem
+            // 
+            DelItem.Name = "DelItem";
+            DelItem.Text = "削除";
+            DelItem.Click += new System.EventHandler(this.DelItem_Click);
             // 
             // ToolMenu
             // 
@@ -108,18 +297,100 @@ namespace bririmex
             CalendarItem.Text = "カレンダー";
             CalendarItem.Click += new System.EventHandler(this.CalendarItem_Click);
             // 
+            // FileL
+            // 
+            FileL.AutoSize = true;
+            FileL.Location = new System.Drawing.Point(12, 32);
+            FileL.Name = "FileL";
+            FileL.Text = "物件ファイルを開いてください";
+            // 
+            // BukenGrid
+            // 
+            BukenGrid.AllowUserToAddRows = false;
+            BukenGrid.AllowUserToDeleteRows = false;
+            BukenGrid.Columns.AddRange(new DataGridViewColumn[] { Koumoku, Atai });
+            BukenGrid.Location = new System.Drawing.Point(12, 52);
+            BukenGrid.Name = "BukenGrid";
+            BukenGrid.RowHeadersVisible = false;
+            BukenGrid.Size = new System.Drawing.Size(300, 468);
+            BukenGrid.TabIndex = 1;
+            // 
+            // Koumoku
+            // 
+            Koumoku.HeaderText = "項目";
+            Koumoku.Name = "Koumoku";
+            Koumoku.ReadOnly = true;
+            Koumoku.Width = 110;
+            // 
+            // Atai
+            // 
+            Atai.HeaderText = "値";
+            Atai.Name = "Atai";
+            Atai.Width = 170;
+            // 
+            // BukenSaveB
+            // 
+            BukenSaveB.Location = new System.Drawing.Point(12, 526);
+            BukenSaveB.Name = "BukenSaveB";
+            BukenSaveB.Size = new System.Drawing.Size(120, 23);
+            BukenSaveB.TabIndex = 2;
+            BukenSaveB.Text = "物件情報の保存";
+            BukenSaveB.Click += new System.EventHandler(this.BukenSaveB_Click);
+            // 
+            // dataGridView1
+            // 
+            dataGridView1.AllowUserToAddRows = false;
+            dataGridView1.AllowUserToDeleteRows = false;
+            dataGridView1.ColumnCount = 11;
+            dataGridView1.Location = new System.Drawing.Point(320, 52);
+            dataGridView1.MultiSelect = false;
+            dataGridView1.Name = "dataGridView1";
+            dataGridView1.ReadOnly = true;
+            dataGridView1.RowHeadersVisible = false;
+            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.Size = new System.Drawing.Size(652, 497);
+            dataGridView1.TabIndex = 3;
+            dataGridView1.Columns[0].HeaderText = "No";
+            dataGridView1.Columns[1].HeaderText = "分類";
+            dataGridView1.Columns[2].HeaderText = "製品名";
+            dataGridView1.Columns[3].HeaderText = "製品";
+            dataGridView1.Columns[4].HeaderText = "部位";
+            dataGridView1.Columns[5].HeaderText = "厚";
+            dataGridView1.Columns[6].HeaderText = "愛称";
+            dataGridView1.Columns[7].HeaderText = "希望納入日";
+            dataGridView1.Columns[8].HeaderText = "枚数";
+            dataGridView1.Columns[9].HeaderText = "m3";
+            dataGridView1.Columns[10].HeaderText = "ID";
+            // 
+            // openFileDialog1
+            // 
+            openFileDialog1.Filter = "物件ファイル|*.MSL|すべて|*.*";
+            // 
+            // saveFileDialog1
+            // 
+            saveFileDialog1.DefaultExt = "MSL";
+            saveFileDialog1.Filter = "物件ファイル|*.MSL";
+            saveFileDialog1.OverwritePrompt = false;
+            // 
             // Form010
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(984, 561);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.BukenSaveB);
+            this.Controls.Add(this.BukenGrid);
+            this.Controls.Add(this.FileL);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form010";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "工程画面";
+            this.Load += new System.EventHandler(this.Form010_Load);
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)BukenGrid).EndInit();
+            ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
