@@ -12,7 +12,7 @@ for h in $HOSTS; do
 done
 mkdir -p run
 if [ ! -f run/server.crt ]; then
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=bririmex stand-in CA" \
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=bririmex stand-in CA $(date +%s%N)" \
     -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" \
     -keyout run/ca.key -out run/ca.crt 2>/dev/null
   openssl req -newkey rsa:2048 -nodes -subj "/CN=app.example" -keyout run/server.key -out run/server.csr 2>/dev/null
