@@ -39,8 +39,13 @@ namespace bririmex.Tests
             var end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
             {
-                var f = OpenForms().OfType<T>().FirstOrDefault(x => x.Visible && (ready == null || ready(x)));
-                if (f != null) return f;
+                var f = OpenForms().OfType<T>().FirstOrDefault(x => x.Visible && x.IsHandleCreated);
+                if (f != null)
+                {
+                    // Let the form finish Load and Shown before it is used.
+                    for (int i = 0; i < 3; i++) { Thread.Sleep(100); f.Invoke(new Action(() => { })); }
+                    if (ready == null || ready(f)) return f;
+                }
                 Thread.Sleep(100);
             }
             throw new TimeoutException(typeof(T).Name + " did not open");

@@ -18,6 +18,13 @@ namespace bririmex
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem EndItem;
         private ToolStripMenuItem BuiMenu;
+        private ToolStripMenuItem NewBuiMenu;
+        private ToolStripMenuItem NewBui0;
+        private ToolStripMenuItem NewBui1;
+        private ToolStripMenuItem NewBui3;
+        private ToolStripMenuItem NewBui4;
+        private ToolStripMenuItem NewBui6;
+        private ToolStripMenuItem EditItem;
         private ToolStripMenuItem DelItem;
         private ToolStripMenuItem ToolMenu;
         private ToolStripMenuItem AnkenItem;
@@ -136,6 +143,40 @@ namespace bririmex
             data.Project_Save();
         }
 
+        /// <summary>
+        /// 部位の新規作成（種類はメニューの Tag）
+        /// </summary>
+        private void NewBui_Click(object sender, EventArgs e)
+        {
+            using (var f = new Form200())
+            {
+                f.pointer = this;
+                f.Select_ID(int.Parse(((ToolStripMenuItem)sender).Tag.ToString()), "");
+                f.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// 選択中の部位の編集
+        /// </summary>
+        private void EditItem_Click(object sender, EventArgs e)
+        {
+            int i = Bui_No();
+            if (i == 0) return;
+            data.Bui.SelectNo = i;
+            using (var f = new Form200())
+            {
+                f.pointer = this;
+                f.Select_ID(int.Parse(data.Bui.MBunrui[i]), data.Bui.MJuchuID[i]);
+                f.ShowDialog(this);
+            }
+        }
+
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0) EditItem_Click(sender, e);
+        }
+
         private void DelItem_Click(object sender, EventArgs e)
         {
             int i = Bui_No();
@@ -212,6 +253,13 @@ namespace bririmex
             toolStripSeparator1 = new ToolStripSeparator();
             EndItem = new ToolStripMenuItem();
             BuiMenu = new ToolStripMenuItem();
+            NewBuiMenu = new ToolStripMenuItem();
+            NewBui0 = new ToolStripMenuItem();
+            NewBui1 = new ToolStripMenuItem();
+            NewBui3 = new ToolStripMenuItem();
+            NewBui4 = new ToolStripMenuItem();
+            NewBui6 = new ToolStripMenuItem();
+            EditItem = new ToolStripMenuItem();
             DelItem = new ToolStripMenuItem();
             ToolMenu = new ToolStripMenuItem();
             AnkenItem = new ToolStripMenuItem();
@@ -269,9 +317,56 @@ namespace bririmex
             // 
             // BuiMenu
             // 
-            BuiMenu.DropDownItems.AddRange(new ToolStripItem[] { DelItem });
+            BuiMenu.DropDownItems.AddRange(new ToolStripItem[] { NewBuiMenu, EditItem, DelItem });
             BuiMenu.Name = "BuiMenu";
             BuiMenu.Text = "部位(&B)";
+            // 
+            // NewBuiMenu
+            // 
+            NewBuiMenu.DropDownItems.AddRange(new ToolStripItem[] { NewBui0, NewBui1, NewBui3, NewBui4, NewBui6 });
+            NewBuiMenu.Name = "NewBuiMenu";
+            NewBuiMenu.Text = "新規";
+            // 
+            // NewBui0
+            // 
+            NewBui0.Name = "NewBui0";
+            NewBui0.Tag = "0";
+            NewBui0.Text = "ベランダ";
+            NewBui0.Click += new System.EventHandler(this.NewBui_Click);
+            // 
+            // NewBui1
+            // 
+            NewBui1.Name = "NewBui1";
+            NewBui1.Tag = "1";
+            NewBui1.Text = "パネル（50）";
+            NewBui1.Click += new System.EventHandler(this.NewBui_Click);
+            // 
+            // NewBui3
+            // 
+            NewBui3.Name = "NewBui3";
+            NewBui3.Tag = "3";
+            NewBui3.Text = "パネル（35）";
+            NewBui3.Click += new System.EventHandler(this.NewBui_Click);
+            // 
+            // NewBui4
+            // 
+            NewBui4.Name = "NewBui4";
+            NewBui4.Tag = "4";
+            NewBui4.Text = "帯";
+            NewBui4.Click += new System.EventHandler(this.NewBui_Click);
+            // 
+            // NewBui6
+            // 
+            NewBui6.Name = "NewBui6";
+            NewBui6.Tag = "6";
+            NewBui6.Text = "金物";
+            NewBui6.Click += new System.EventHandler(this.NewBui_Click);
+            // 
+            // EditItem
+            // 
+            EditItem.Name = "EditItem";
+            EditItem.Text = "編集";
+            EditItem.Click += new System.EventHandler(this.EditItem_Click);
             // 
             // DelItem
             // 
@@ -350,6 +445,7 @@ namespace bririmex
             dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridView1.Size = new System.Drawing.Size(652, 497);
             dataGridView1.TabIndex = 3;
+            dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
             dataGridView1.Columns[0].HeaderText = "No";
             dataGridView1.Columns[1].HeaderText = "分類";
             dataGridView1.Columns[2].HeaderText = "製品名";

@@ -524,7 +524,7 @@ namespace bririmex
             if (System.IO.File.Exists(ImgPath))
             {
                 // Image.FromFile keeps the file open while the image is in use.
-                pictureBox1.Image = System.Drawing.Image.FromFile(ImgPath);
+                pictureBox1.Image = System.Drawing.Image.FromFile(ImgPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             }
             else
             {

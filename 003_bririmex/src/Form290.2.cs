@@ -727,7 +727,7 @@ namespace bririmex {
                 // The form is disposed before the listing and save calls below, which still use
                 // its fields.
                 Dispose();
-                Melbetec_EList(OUTDT, OEMTB1, ONE2, IDT);
+                Pana_EList(OUTDT, OEMTB1, ONE2, IDT);
                 data.SoftC_Save("ETOPS_");
             }
             catch (Exception)

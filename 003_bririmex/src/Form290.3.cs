@@ -32,7 +32,7 @@ namespace bririmex
                 iWarifu = 0;
                 i2F = 0;
                 iRF = 0;
-                Melbetec_LPaste();
+                Pana_LPaste();
                 data.SoftC_Save("PHC_");
                 return;
             }
@@ -40,7 +40,7 @@ namespace bririmex
             if (data.Buken.AllSend.Equals("15"))
             {
                 data.SoftC_Save("MH_");
-
+                Tortemex_LPaste();
                 return; 
             }
 

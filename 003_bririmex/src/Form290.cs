@@ -73,6 +73,25 @@ namespace bririmex
         {
             InitializeComponent();
         }
+        /// <summary>
+        /// 使用されているリソースに後処理を実行します。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+        // ファイルのドロップを受け付ける
+        private void Form290_DragEnter(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.Copy;
+        }
         private void Form290_DragDrop(object sender, DragEventArgs e)
         {
             string[] filePath = (string[])e.Data.GetData(DataFormats.FileDrop);
@@ -424,10 +443,10 @@ namespace bririmex
             {
                 if (MessageBox.Show("注文書を作成しますか？\n\nキャンセル＆取り消しは出来ません", "注文書作成の確認", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes){
                     if (SheetCount == 0){
-                        Toyota_List(dt);
+                        Selrozo_List(dt);
                     }
                     else{
-                        Toyota_List2(workbook, SheetCount);
+                        Selrozo_List2(workbook, SheetCount);
                     }
                     pointer.InData = 1;
                     this.Dispose();

@@ -892,7 +892,7 @@ namespace bririmex
         public static DataTable JoubiDataTable(int itype, string code, string addSql, string x)
         {
             string cols = itype == 6 ? "Warifu, Name, Kigou, Bikou" : "Warifu, Shurui, Atsu, Haba1, Length, M3, Type, Haba2, Name, Kigou, Bikou";
-            return MasterQuery(x, "SELECT " + cols + " FROM JOUBI WHERE bunrui = @p0 AND code = @p1 " + addSql + " ORDER BY rowid", itype, code);
+            return MasterQuery(x, "SELECT " + cols + " FROM JOUBI WHERE bunrui = @p0 AND CAST(code AS INTEGER) = CAST(@p1 AS INTEGER) " + addSql + " ORDER BY rowid", itype, code);
         }
 
         /// <summary>
@@ -901,7 +901,7 @@ namespace bririmex
         public static DataTable KikakuHin_Tbl(int bunrui, string code, string x)
         {
             string cols = bunrui == 6 ? "Warifu, Name, Kigou, Bikou" : "Warifu, Atsu, Haba1, Shurui, Type, Haba2, Length";
-            return MasterQuery(x, "SELECT " + cols + " FROM KIKAKU WHERE bunrui = @p0 AND code = @p1 ORDER BY rowid", bunrui, code);
+            return MasterQuery(x, "SELECT " + cols + " FROM KIKAKU WHERE bunrui = @p0 AND CAST(code AS INTEGER) = CAST(@p1 AS INTEGER) ORDER BY rowid", bunrui, code);
         }
 
         /// <summary>

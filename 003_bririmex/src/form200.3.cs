@@ -464,7 +464,7 @@ namespace bririmex
                     {
                         // The option image is replaced only when its file exists. Otherwise the
                         // previous picture stays on screen.
-                        pictureBox2.Image = System.Drawing.Image.FromFile(imgname2);
+                        pictureBox2.Image = System.Drawing.Image.FromFile(imgname2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     }
                 }
 
@@ -473,7 +473,7 @@ namespace bririmex
 
             if (System.IO.File.Exists(imgname))
             {
-                pictureBox1.Image = System.Drawing.Image.FromFile(imgname);
+                pictureBox1.Image = System.Drawing.Image.FromFile(imgname.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             }
             else
             {
@@ -540,7 +540,7 @@ namespace bririmex
                 IlustName = Application.StartupPath + "\\images\\" + comboBox3.Text + ".jpg";
                 if (System.IO.File.Exists(IlustName))
                 {
-                    pictureBox2.Image = System.Drawing.Image.FromFile(IlustName);
+                    pictureBox2.Image = System.Drawing.Image.FromFile(IlustName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
             }
             else
@@ -1315,7 +1315,7 @@ namespace bririmex
                 // The row number comes from the 4-character label set when the selection changed.
                 int rcs = int.Parse(msystem.IsNumeric(Slabel.Text).ToString());   
                 string Warifu = dataGridView1["Warifu", cr].Value.ToString();
-                string OemWarifu = dataGridView1["OemWarifu", cr].Value.ToString();
+                string OemWarifu = dataGridView1["OEMWARIFU", cr].Value.ToString();
 
                 //選択行の規格品判定/0:規格外
                 int Tokushu = (int)msystem.IsNumeric(dataGridView1["Tokushu", cr].Value.ToString());

@@ -203,11 +203,11 @@ namespace bririmex
                         pdf.AddPage(page);
                     }
 
-                    PRAcroForm form = pdfReader.AcroForm;
-                    // Only sources that carry an AcroForm are passed to AddDocument as well.
+                    PrAcroForm form = pdfReader.AcroForm;
+                    // Only sources that carry an AcroForm are passed to CopyAcroForm as well.
                     if (form != null)
                     {
-                        pdf.AddDocument(pdfReader);
+                        pdf.CopyAcroForm(pdfReader);
                     }
                     // Each reader is closed right after its pages are copied, so a long file list
                     // does not keep all sources open.
