@@ -349,12 +349,25 @@ namespace bririmex
                 WorkReload();
             }
         }
+        /// <summary>
+        /// 明細を一覧に写す（Mono の DataGridView は連結すると新規行へ入るたびに空行を足すため、連結しない）
+        /// </summary>
+        private void Grid_Fill(DataTable dt)
+        {
+            dataGridView1.Rows.Clear();
+            foreach (DataRow r in dt.Rows)
+            {
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(dataGridView1, dataGridView1.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName == "" ? null : r[c.DataPropertyName]).ToArray());
+                dataGridView1.Rows.Add(row);
+            }
+        }
         private void WorkDtl_Load(string haba, string nagasa, string meji)
         {
             DataTable eb2 = new DataTable();
             eb2 = data.WorkDTL_table(haba, nagasa, meji);
             dataGridView1.AutoGenerateColumns = false;
-            dataGridView1.DataSource = eb2;
+            Grid_Fill(eb2);
             Goukeisu.Text = data.Bui.KJGoukeisu[data.Bui.SelectNo];
             GoukeiM3.Text = data.Bui.KJGoukeiM3[data.Bui.SelectNo];
         }
@@ -614,7 +627,7 @@ namespace bririmex
             int edit5 = 0;
             int iCount = data.Count_Work();
             // With no selected cell there is no row to edit or insert at, so nothing happens.
-            if (dataGridView1.GetCellCount(DataGridViewElementStates.Selected) == 0) return;
+            if (dataGridView1.SelectedCells.Count == 0) return;
             int iRowNo = dataGridView1.SelectedCells[0].RowIndex;
             int iCnt = dataGridView1.Rows.Count;
             // The last grid row is the new-entry row. Picking it means adding after the last

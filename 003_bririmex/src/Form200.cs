@@ -671,7 +671,7 @@ namespace bririmex
             // With AutoGenerateColumns off, only the columns defined in the designer are shown.
             // The table's field names must match their DataPropertyName values.
             this.dataGridView1.AutoGenerateColumns = false;
-            this.dataGridView1.DataSource = DataTable;
+            Grid_Fill(DataTable);
             data.GokeiM3M2(0); // 総数量M3算出 m3と㎡数に　
             data.Bui_WorkLoad(data.Bui.SelectNo);
 

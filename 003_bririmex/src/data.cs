@@ -642,11 +642,12 @@ namespace bririmex
         }
 
         /// <summary>
-        /// ワークの行 rowNo を Dtl へ（無い行は既定値）
+        /// ワークの行 rowNo を Dtl へ（無い行は既定値。ただし Form200 が渡した部位の値は残す）
         /// </summary>
         public static void Dtl_WorkLoad(int rowNo)
         {
             DataRow r = Query("SELECT * FROM MJWORKD_TBL WHERE GYONO_MC8 = @p0", rowNo).AsEnumerable().FirstOrDefault();
+            var head = new[] { "MJuchuID", "MJatu", "MSKajyuN", "MSeikajyuN", "MFukajyuN", "MType01", "MType02" }.ToDictionary(n => n, n => typeof(Dtl).GetField(n).GetValue(null));
             Dtl_Reset();
             if (r != null)
             {
@@ -654,6 +655,7 @@ namespace bririmex
                 Dtl.Haikin = Dtl.Shukn;
                 Dtl.MJuchuID = Str(r["MJUCHUID_MC8"]);
             }
+            else foreach (var h in head) typeof(Dtl).GetField(h.Key).SetValue(null, h.Value);
             Dtl.SelectNo = rowNo.ToString();
         }
 
