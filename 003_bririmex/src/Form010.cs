@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace bririmex
@@ -29,6 +30,9 @@ namespace bririmex
         private ToolStripMenuItem ToolMenu;
         private ToolStripMenuItem AnkenItem;
         private ToolStripMenuItem CalendarItem;
+        private ToolStripMenuItem SendMenu;
+        private ToolStripMenuItem SendItem;
+        private ToolStripMenuItem SendItem2;
         private Label FileL;
         private DataGridView BukenGrid;
         private DataGridViewTextBoxColumn Koumoku;
@@ -66,6 +70,7 @@ namespace bririmex
             JoinItem.Enabled = open;
             BuiMenu.Enabled = open;
             BukenSaveB.Enabled = open;
+            SendMenu.Enabled = open;
         }
 
         /// <summary>
@@ -204,6 +209,23 @@ namespace bririmex
             Data_Load();
         }
 
+        /// <summary>
+        /// 選択した部位の発注送信：確認 → 部位ごとに差分・発注データ → 送信用ファイル → メール
+        /// </summary>
+        private void SendItem_Click(object sender, EventArgs e)
+        {
+            int[] sel = dataGridView1.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index + 1).OrderBy(i => i).ToArray();
+            if (sel.Length == 0 || !order.MslSend(sel.Length.ToString())) return;
+            order.MslData("", 0, 0, 0);
+            foreach (int i in sel)
+            {
+                int t = int.Parse(data.Bui.MBunrui[i]);
+                if (!order.DiffData(data.Bui.MJuchuID[i], i, t, sel.Length) || !order.MslData(data.Bui.MJuchuID[i], i, t, sel.Length)) return;
+            }
+            order.MslCreate(sel.Select(i => data.Bui.MJuchuID[i]).ToArray());
+            if (sender == SendItem2) order.send(); else order.mail();
+        }
+
         private void EndItem_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -264,6 +286,9 @@ namespace bririmex
             ToolMenu = new ToolStripMenuItem();
             AnkenItem = new ToolStripMenuItem();
             CalendarItem = new ToolStripMenuItem();
+            SendMenu = new ToolStripMenuItem();
+            SendItem = new ToolStripMenuItem();
+            SendItem2 = new ToolStripMenuItem();
             FileL = new Label();
             BukenGrid = new DataGridView();
             Koumoku = new DataGridViewTextBoxColumn();
@@ -279,7 +304,7 @@ namespace bririmex
             // 
             // menuStrip1
             // 
-            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, BuiMenu, ToolMenu });
+            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, BuiMenu, SendMenu, ToolMenu });
             menuStrip1.Location = new System.Drawing.Point(0, 0);
             menuStrip1.Name = "menuStrip1";
             menuStrip1.Size = new System.Drawing.Size(984, 24);
@@ -374,6 +399,24 @@ namespace bririmex
             DelItem.Text = "削除";
             DelItem.Click += new System.EventHandler(this.DelItem_Click);
             // 
+            // SendMenu
+            // 
+            SendMenu.DropDownItems.AddRange(new ToolStripItem[] { SendItem, SendItem2 });
+            SendMenu.Name = "SendMenu";
+            SendMenu.Text = "送信(&S)";
+            // 
+            // SendItem
+            // 
+            SendItem.Name = "SendItem";
+            SendItem.Text = "発注送信";
+            SendItem.Click += new System.EventHandler(this.SendItem_Click);
+            // 
+            // SendItem2
+            // 
+            SendItem2.Name = "SendItem2";
+            SendItem2.Text = "発注送信（mail.dll）";
+            SendItem2.Click += new System.EventHandler(this.SendItem_Click);
+            // 
             // ToolMenu
             // 
             ToolMenu.DropDownItems.AddRange(new ToolStripItem[] { AnkenItem, CalendarItem });
@@ -438,7 +481,7 @@ namespace bririmex
             dataGridView1.AllowUserToDeleteRows = false;
             dataGridView1.ColumnCount = 11;
             dataGridView1.Location = new System.Drawing.Point(320, 52);
-            dataGridView1.MultiSelect = false;
+            dataGridView1.MultiSelect = true;
             dataGridView1.Name = "dataGridView1";
             dataGridView1.ReadOnly = true;
             dataGridView1.RowHeadersVisible = false;
