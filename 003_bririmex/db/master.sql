@@ -7,6 +7,8 @@ CREATE TABLE IF NOT EXISTS SEIHIN (
     image TEXT NOT NULL DEFAULT ''  -- images\<image>.jpg
 );
 INSERT INTO SEIHIN VALUES ('0', '11', '3Dパネル', '3D ﾊﾟﾈﾙ', 'p3d');
+INSERT INTO SEIHIN VALUES ('0', '12', '3Dファッション', '3D ﾌｧｯｼｮﾝ', 'p3d');
+INSERT INTO SEIHIN VALUES ('0', '15', '3Dトソウ', '3D ﾄｿｳ', 'p3d');
 INSERT INTO SEIHIN VALUES ('0', '21', 'PAパネル', 'PA ﾊﾟﾈﾙ', 'ppa');
 INSERT INTO SEIHIN VALUES ('0', '19', 'MDパネル', 'MD ﾊﾟﾈﾙ', 'pmd');
 INSERT INTO SEIHIN VALUES ('0', '41', 'タイルパネル', 'ﾀｲﾙ ﾊﾟﾈﾙ', 'ptile');

@@ -162,8 +162,8 @@ namespace bririmex
                     Wp = h.Wp, Wm = h.Wm, BHaba = h.BHaba / 10.0, Nagasa = h.Nagasa / 10.0, AncL1 = h.AncL1 / 10.0,
                     AncL2 = h.AncL2 / 10.0, Ana_n = ana / 10.0, Ana_h = h.Ana_h / 10.0, Ana_c = h.Ana_c / 10.0
                 };
-                //穴あけ後の本数で検討：Ｈ側（正圧）を引張、Ａ側（負圧）を圧縮、主筋φ[mm]
-                double[] c = m.Mage_Value(1, h.Atsu / 10.0, m.BHaba, m.Nagasa, r[1, 1], r[1, 0], r[1, 2], Kaburi, Kaburi);
+                //穴あけ後の本数で検討：正圧はＨ側（HonsuB）、負圧はＡ側（HonsuA）が引張、主筋φ[mm]
+                double[] c = m.Mage_Value(1, h.Atsu / 10.0, m.BHaba, m.Nagasa, r[1, 0], r[1, 1], r[1, 2], Kaburi, Kaburi);
                 MageL.ForeColor = (m.MageResult && m.SResult) ? Color.Blue : Color.Red;
                 MageL.Text = m.Message + (m.MageResult ? m.Message2 : "　許容荷重(+,-)=(" + c[7] + "," + c[8] + ")")
                     + "\n" + m.SMessage + (m.SResult ? m.SMessage2 : "");
