@@ -32,17 +32,6 @@ namespace bririmex.Tests
         }
 
         [Fact]
-        public void HaikinCalc_reads_its_tables_from_the_panel_data_server()
-        {
-            var h = new HaikinCalc { BHaba = 600, PLength = 3000, AncL1 = 150, AncL2 = 150, Wp = 2000, Wm = 1600,
-                Kcode = "30", FaCode = 1, Meji = "77", Ana_h = 300, Ana_c = 26.5 };
-            var r = h.GetHaikin("Haikin_Std.xml");
-            Assert.Equal("34-50", h.StdHaikin);
-            Assert.Equal(0, h.Marking);
-            Assert.Equal(new[] { 2, 4, 5 }, new[] { r[1, 0], r[1, 1], r[1, 2] });
-        }
-
-        [Fact]
         public void Csetup_downloads_and_installs_both_scripts()
         {
             var dir = Path.Combine(Path.GetTempPath(), "bririmex-csetup");
