@@ -132,7 +132,7 @@ namespace bririmex.Tests
         /// </summary>
         public static string FakeOpen()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "bririmex-open");
+            var dir = Path.Combine(Path.GetTempPath(), "bririmex-open-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(dir);
             var log = Path.Combine(dir, "opened.log");
             File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + log + "\"\n");
