@@ -146,7 +146,7 @@ namespace bririmex.Tests
         public static string WaitFile(string path, int ms = 10000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
-            while (!File.Exists(path) && DateTime.Now < end) Thread.Sleep(100);
+            while ((!File.Exists(path) || new FileInfo(path).Length == 0) && DateTime.Now < end) Thread.Sleep(100);
             return File.ReadAllText(path);
         }
 

@@ -33,6 +33,12 @@ namespace bririmex
         private ToolStripMenuItem SendMenu;
         private ToolStripMenuItem SendItem;
         private ToolStripMenuItem SendItem2;
+        private ToolStripMenuItem PrintMenu;
+        private ToolStripMenuItem JWarifuItem;
+        private ToolStripMenuItem BukenKanriItem;
+        private ToolStripMenuItem KubunItem;
+        private ToolStripMenuItem KaneItem;
+        private ToolStripMenuItem OrderLogItem;
         private Label FileL;
         private DataGridView BukenGrid;
         private DataGridViewTextBoxColumn Koumoku;
@@ -69,6 +75,7 @@ namespace bririmex
             bool open = msystem.Mysetup.OpenFileName != "";
             JoinItem.Enabled = open;
             BuiMenu.Enabled = open;
+            PrintMenu.Enabled = open;
             BukenSaveB.Enabled = open;
             SendMenu.Enabled = open;
         }
@@ -118,6 +125,12 @@ namespace bririmex
         private int Bui_No()
         {
             return dataGridView1.CurrentRow == null ? 0 : dataGridView1.CurrentRow.Index + 1;
+        }
+
+        // 選択中の部位（1～、昇順）
+        private int[] Bui_Sel()
+        {
+            return dataGridView1.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index + 1).OrderBy(i => i).ToArray();
         }
 
         private void NewItem_Click(object sender, EventArgs e)
@@ -214,7 +227,7 @@ namespace bririmex
         /// </summary>
         private void SendItem_Click(object sender, EventArgs e)
         {
-            int[] sel = dataGridView1.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index + 1).OrderBy(i => i).ToArray();
+            int[] sel = Bui_Sel();
             if (sel.Length == 0 || !order.MslSend(sel.Length.ToString())) return;
             order.MslData("", 0, 0, 0);
             foreach (int i in sel)
@@ -246,6 +259,54 @@ namespace bririmex
         private void CalendarItem_Click(object sender, EventArgs e)
         {
             calendar.Cal_Show();
+        }
+
+        /// <summary>
+        /// 受注書（選択中の部位）
+        /// </summary>
+        private void JWarifuItem_Click(object sender, EventArgs e)
+        {
+            int[] sel = Bui_Sel();
+            if (sel.Length > 0) pdf.JWarifu(sel, 1);
+        }
+
+        private void BukenKanriItem_Click(object sender, EventArgs e)
+        {
+            pdf.BukenKanri();
+        }
+
+        private void KubunItem_Click(object sender, EventArgs e)
+        {
+            pdf.Kubun();
+        }
+
+        private void KaneItem_Click(object sender, EventArgs e)
+        {
+            pdf.Kane();
+        }
+
+        /// <summary>
+        /// 発注履歴管理表（送信済みの部位、送日は最後の発注日）
+        /// </summary>
+        private void OrderLogItem_Click(object sender, EventArgs e)
+        {
+            var t = new DataTable();
+            foreach (string c in new[] { "No", "ｺｰﾄﾞ", "製品名称", "割符（数）", "納入日", "時刻", "回数" }) t.Columns.Add(c);
+            string last = "";
+            for (int i = 1; i < data.Bui.maxnum; i++)
+            {
+                int s = (int)msystem.IsNumeric(data.Bui.MSoshinkai[i]);
+                if (s <= 0 || s >= 100) continue;
+                t.Rows.Add(i, msystem.right_str(4, data.Bui.SeihinNo[i], "0"), data.Bui.SeihinMei[i], data.Bui.MSWarifu[i] + "(" + data.Bui.KJGoukeisu[i] + ")",
+                    data.Bui.Kibonyubi[i], data.Bui.Nounyutime[i], s);
+                if (string.CompareOrdinal(data.Bui.OrderDate[i], last) > 0) last = data.Bui.OrderDate[i];
+            }
+            if (t.Rows.Count == 0)
+            {
+                MessageBox.Show("送信済みの部位がありません！", "確認", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            pdf.OrderLog(t, data.Buken.BukenNo, data.Buken.Bukenmei, msystem.convDate(last));
         }
 
         /// <summary>
@@ -289,6 +350,12 @@ namespace bririmex
             SendMenu = new ToolStripMenuItem();
             SendItem = new ToolStripMenuItem();
             SendItem2 = new ToolStripMenuItem();
+            PrintMenu = new ToolStripMenuItem();
+            JWarifuItem = new ToolStripMenuItem();
+            BukenKanriItem = new ToolStripMenuItem();
+            KubunItem = new ToolStripMenuItem();
+            KaneItem = new ToolStripMenuItem();
+            OrderLogItem = new ToolStripMenuItem();
             FileL = new Label();
             BukenGrid = new DataGridView();
             Koumoku = new DataGridViewTextBoxColumn();
@@ -304,7 +371,7 @@ namespace bririmex
             // 
             // menuStrip1
             // 
-            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, BuiMenu, SendMenu, ToolMenu });
+            menuStrip1.Items.AddRange(new ToolStripItem[] { FileMenu, BuiMenu, PrintMenu, SendMenu, ToolMenu });
             menuStrip1.Location = new System.Drawing.Point(0, 0);
             menuStrip1.Name = "menuStrip1";
             menuStrip1.Size = new System.Drawing.Size(984, 24);
@@ -398,6 +465,42 @@ namespace bririmex
             DelItem.Name = "DelItem";
             DelItem.Text = "削除";
             DelItem.Click += new System.EventHandler(this.DelItem_Click);
+            // 
+            // PrintMenu
+            // 
+            PrintMenu.DropDownItems.AddRange(new ToolStripItem[] { JWarifuItem, BukenKanriItem, KubunItem, KaneItem, OrderLogItem });
+            PrintMenu.Name = "PrintMenu";
+            PrintMenu.Text = "印刷(&P)";
+            // 
+            // JWarifuItem
+            // 
+            JWarifuItem.Name = "JWarifuItem";
+            JWarifuItem.Text = "受注書";
+            JWarifuItem.Click += new System.EventHandler(this.JWarifuItem_Click);
+            // 
+            // BukenKanriItem
+            // 
+            BukenKanriItem.Name = "BukenKanriItem";
+            BukenKanriItem.Text = "物件管理表";
+            BukenKanriItem.Click += new System.EventHandler(this.BukenKanriItem_Click);
+            // 
+            // KubunItem
+            // 
+            KubunItem.Name = "KubunItem";
+            KubunItem.Text = "品種別集計表";
+            KubunItem.Click += new System.EventHandler(this.KubunItem_Click);
+            // 
+            // KaneItem
+            // 
+            KaneItem.Name = "KaneItem";
+            KaneItem.Text = "金額集計表";
+            KaneItem.Click += new System.EventHandler(this.KaneItem_Click);
+            // 
+            // OrderLogItem
+            // 
+            OrderLogItem.Name = "OrderLogItem";
+            OrderLogItem.Text = "発注履歴管理表";
+            OrderLogItem.Click += new System.EventHandler(this.OrderLogItem_Click);
             // 
             // SendMenu
             // 

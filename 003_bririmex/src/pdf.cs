@@ -2165,10 +2165,10 @@ namespace bririmex
                     }
                     
                     // Rounded up per part before summing. For example, price 1000 × 2.345 = 2345,
-                    // and 1000 × 0.0004 = 0.4 becomes 1.
-                    Vag = Math.Ceiling(msystem.IsNumeric(AV) * msystem.IsNumeric(Sumi)).ToString();
-                    Akv = Math.Ceiling(msystem.IsNumeric(BV) * msystem.IsNumeric(Kugiri)).ToString();
-                    AK = Math.Ceiling(msystem.IsNumeric(CV) * msystem.IsNumeric(KuriM2)).ToString();
+                    // and 1000 × 0.0004 = 0.4 becomes 1. In decimal, so 54000 × 0.54 stays 29160.
+                    Vag = Math.Ceiling((decimal)msystem.IsNumeric(AV) * (decimal)msystem.IsNumeric(Sumi)).ToString();
+                    Akv = Math.Ceiling((decimal)msystem.IsNumeric(BV) * (decimal)msystem.IsNumeric(Kugiri)).ToString();
+                    AK = Math.Ceiling((decimal)msystem.IsNumeric(CV) * (decimal)msystem.IsNumeric(KuriM2)).ToString();
                     
                     // The amounts must fit in int for int.Parse. "#,0" adds thousands separators,
                     // so 12345 shows as "12,345".
@@ -2863,6 +2863,8 @@ namespace bririmex
 
                 table.CompleteRow();
                 document.Add(table);
+                document.Close();
+                file.Dispose();
             }
             catch (Exception err)
             {
