@@ -99,6 +99,7 @@ namespace bririmex
             string strAllName;
             string strExtension = Path.GetExtension(strName);
             string strMyPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            Directory.CreateDirectory(strMyPath + "\\BELROVIK\\TEMP");    // 作業フォルダが無ければ作る
             if (strExtension.ToUpper().Equals(".PDF") || strExtension.ToUpper().Equals(".TXT") || strExtension.ToUpper().Equals(".CSV") || strExtension.ToUpper().Equals(".XLSX") || strExtension.ToUpper().Equals(".XLSM") || strExtension.ToUpper().Equals(".BIN") || strExtension.ToUpper().Equals(".AN1") || strExtension.ToUpper().Equals(".MOTO") || strExtension.ToUpper().Equals(".LZH") || strExtension.ToUpper().Equals(".ZIP") || strExtension.ToUpper().Equals(""))
             {
                 if (data.Buken.AllSend.Equals("13") && (strExtension.ToUpper().Equals(".BIN") || strExtension.ToUpper().Equals(".AN1") || strExtension.ToUpper().Equals(".MOTO") || strExtension.ToUpper().Equals(".XLSX")||strExtension.ToUpper().Equals("")))

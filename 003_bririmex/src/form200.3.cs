@@ -1168,10 +1168,12 @@ namespace bririmex
                 SkajyuT.Text, SCodeT.Text, AisyouT.Text,  AtuT.Text, hiduke, dtime); //00/10/03
             HForm.pointer = this;   //元画面をﾎﾟｲﾝﾀで持つようにした
             // The form is hidden while the order-sheet dialog is open. InData == 1 afterwards
-            // means an order was created, so this form reloads its parent and closes.
+            // means an order was created, so this form reloads its parent and closes. Mono leaves
+            // a form hidden during a dialog disabled (it then ignores Close), so it is enabled again.
             this.Visible = false;
             HForm.ShowDialog();
             this.Visible = true;
+            this.Enabled = true;
 
 
             //ハワーはｸﾞﾘｯﾄﾞをﾚﾌﾚｯｼｭすると、選んだ物件にﾌｫｰｶｽがあたらないので、処理を追加する

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Globalization;
@@ -284,14 +285,18 @@ namespace bririmex
         //
 
         /// <summary>
-        /// 受注ＩＤ：日時＋連番３桁（新規手入力は連番の代わりにミリ秒）
+        /// 受注ＩＤ：日時＋連番３桁（新規手入力は連番の代わりにミリ秒）。同じ秒に出した ID とは重ねない
         /// </summary>
         public static string BRIRIMEX_ID(int kind, int seq)
         {
             DateTime now = DateTime.Now;
             if (kind == 0 && seq == 0) seq = now.Millisecond;
-            return now.ToString("yyyyMMddHHmmss") + (seq % 1000).ToString("D3");
+            string id;
+            while (!IssuedID.Add(id = now.ToString("yyyyMMddHHmmss") + (seq++ % 1000).ToString("D3"))) { }
+            return id;
         }
+
+        static readonly HashSet<string> IssuedID = new HashSet<string>();
 
         public static string get_MD5(string s)
         {
