@@ -11,7 +11,7 @@ using Xunit;
 namespace bririmex.Tests
 {
     /// <summary>The import screen Form290: files dropped on it and text pasted into it, from the section editor.</summary>
-    public class ImportTests : IDisposable
+    public partial class ImportTests : IDisposable
     {
         static readonly Encoding SJis = Encoding.GetEncoding("Shift_JIS");
         readonly string dir = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));

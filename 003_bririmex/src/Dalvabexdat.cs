@@ -968,7 +968,7 @@ namespace bririmex
             // change.
             for (int i = 1; i <= buns.Count(); i++)
             {
-                string fileName = Dir + "\\" + buns[i - 1] + ".csv";
+                string fileName = Dir + "\\" + buns[i - 1] + ".CSV";
                 // Missing files are skipped. Their numbers are not reused, so the codes still
                 // match array positions.
                 if (File.Exists(fileName))

@@ -158,6 +158,7 @@ namespace bririmex {
                 string Url2 = "https://server.example/BelrovikWeb/XLS/EMVC/EMVC0064/ETOPS.xlsx";
                 try
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(MASTER));
                     WebClient wc = new WebClient();
                     wc.DownloadFile(Url2, MASTER);
                     wc.Dispose();

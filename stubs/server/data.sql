@@ -50,9 +50,10 @@ INSERT INTO dalvabex VALUES
 CREATE TABLE kanamono (syukkono TEXT, oemwarifu TEXT, biko TEXT);
 INSERT INTO kanamono VALUES ('30', 'A1836', 'ｱﾝｶｰ金物'), ('30', 'B2030', '切欠金物'), ('20', 'A1836', 'ｱﾝｶｰ金物');
 
--- ETOPS customer codes and order IDs.
-CREATE TABLE etops (Code TEXT, ID TEXT, HID TEXT, jigyo TEXT);
-INSERT INTO etops VALUES ('310', 'G1', 'G2', '83'), ('330', 'G1', 'G3', '83'), ('340', 'J1', 'J2', '61');
+-- ETOPS customer codes and order IDs, with the delivery place (postcode, address) and business.
+CREATE TABLE etops (Code TEXT, ID TEXT, HID TEXT, jigyo TEXT, yubin TEXT, basyo TEXT);
+INSERT INTO etops VALUES ('310', 'G1', 'G2', '83', '3002633', '茨城県つくば市東光台4-5-6'),
+ ('330', 'G1', 'G3', '83', '3002633', '茨城県つくば市東光台4-5-6'), ('340', 'J1', 'J2', '61', '4550027', '愛知県名古屋市港区船見町7-8');
 
 -- Orders (F55 受注): order key, contact slip and delivery.
 CREATE TABLE juchuh (sbc TEXT, renraktel TEXT, nounyubi TEXT, nounyutime TEXT, jigyono TEXT, dirno TEXT,

@@ -29,7 +29,7 @@ QUERIES = {
     "dalvabex": "SELECT w.* FROM dalvabex d JOIN warifu w ON w.oemwarifu = d.oemwarifu AND w.syukkono = d.syukkono"
         " WHERE d.syukkono = :data1 AND d.seihinno = :data2 AND d.mark = :data3 AND d.kajyu = :data4"
         " AND d.atu = :data5 AND d.haba = :data6 AND d.naga = :data7 AND d.ten = :data8 AND d.kake = :data9",
-    "etops": "SELECT Code, ID, HID, jigyo FROM etops WHERE " + P.format("jigyo"),
+    "etops": "SELECT Code, ID, HID, jigyo, yubin, basyo FROM etops WHERE " + P.format("jigyo"),
     "select_tsukuba": "SELECT dirno, dirkanj, yubinno, addr1kanj FROM s08 WHERE dirkanj LIKE '%つくば%' AND "
         + P.format("dirno"),
     "f55_juchuh": "SELECT renraktel, nounyubi, nounyutime, jigyono, dirno, shashuno, bukenno, bukenmei, yubinno,"
