@@ -177,7 +177,7 @@ namespace bririmex.Tests
         [Fact]
         public void B28_partner_11_cad_data_lzh_is_extracted_by_unlha_and_ordered()
         {
-            foreach (var old in Directory.GetFiles(Path.Combine(Home, "BELROVIK", "TEMP"), "PCR*.DAT")) File.Delete(old);
+            foreach (var old in Directory.GetFiles(Directory.CreateDirectory(Path.Combine(Home, "BELROVIK", "TEMP")).FullName, "PCR*.DAT")) File.Delete(old);
             // PCRAP: unit key (11+7), business, office 101, date, site, …, load number (field 7); PCRBP: unit key,
             // 1, product, 4, thickness, width, length, quantity, code, date.
             var ap = "K0000000001" + "1234567" + "1" + "101" + "20240115" + F("山田邸", 42) + F("", 20) + "T01\r\n";
