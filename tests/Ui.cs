@@ -132,7 +132,7 @@ namespace bririmex.Tests
         /// </summary>
         public static string FakeOpen()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "bririmex-open");
+            var dir = Path.Combine(Path.GetTempPath(), "bririmex-open-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(dir);
             var log = Path.Combine(dir, "opened.log");
             File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + log + "\"\n");
@@ -146,7 +146,7 @@ namespace bririmex.Tests
         public static string WaitFile(string path, int ms = 10000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
-            while (!File.Exists(path) && DateTime.Now < end) Thread.Sleep(100);
+            while ((!File.Exists(path) || new FileInfo(path).Length == 0) && DateTime.Now < end) Thread.Sleep(100);
             return File.ReadAllText(path);
         }
 

@@ -26,7 +26,10 @@ INSERT INTO warifu VALUES
  ('A1836', 'V1001', '30', '1001', '3600', '100', '600', '3600', '02', '77', 'K01', 'A', '12', '150', '150', '', '', '150', '150', '', '', '', '', '0'),
  ('B2030', 'V1002', '30', '1001', '3000', '100', '600', '3000', '02', '77', 'K02', 'B', '12', '150', '150', '300', '', '150', '150', 'K1', '', '', '', '0'),
  ('C1224', 'V1003', '0', '1002', '2400', '75', '600', '2400', '01', '66', 'R03', 'A', '10', '', '', '', '', '', '', '', '', '', '', '1'),
- ('D0918', 'V1004', '20', '1001', '1800', '120', '600', '1800', '03', '77', 'S04', 'B', '12', '150', '150', '', '', '150', '150', '', '', '', '', '0');
+ ('D0918', 'V1004', '20', '1001', '1800', '120', '600', '1800', '03', '77', 'S04', 'B', '12', '150', '150', '', '', '150', '150', '', '', '', '', '0'),
+ ('FX001', 'V1005', '30', '1001', '3000', '100', '600', '3000', '02', '77', 'K06', 'A', '12', '150', '150', '', '', '150', '150', '', '', '', '', '0'),
+ ('FX002', 'V1006', '30', '1001', '2400', '100', '600', '2400', '02', '77', 'K07', 'A', '12', '150', '150', '', '', '150', '150', '', '', '', '', '0'),
+ ('EFA1812', 'EFA1812', '30', '1001', '1800', '100', '600', '1800', '02', '77', 'K08', 'A', '12', '150', '150', '', '', '150', '150', '', '', '', '', '0');
 
 -- The former piece-code master, consulted when the current one has no match.
 CREATE TABLE warifu_old AS SELECT * FROM warifu WHERE 0;
@@ -47,9 +50,10 @@ INSERT INTO dalvabex VALUES
 CREATE TABLE kanamono (syukkono TEXT, oemwarifu TEXT, biko TEXT);
 INSERT INTO kanamono VALUES ('30', 'A1836', 'ｱﾝｶｰ金物'), ('30', 'B2030', '切欠金物'), ('20', 'A1836', 'ｱﾝｶｰ金物');
 
--- ETOPS customer codes and order IDs.
-CREATE TABLE etops (Code TEXT, ID TEXT, HID TEXT, jigyo TEXT);
-INSERT INTO etops VALUES ('310', 'G1', 'G2', '83'), ('330', 'G1', 'G3', '83'), ('340', 'J1', 'J2', '61');
+-- ETOPS customer codes and order IDs, with the delivery place (postcode, address) and business.
+CREATE TABLE etops (Code TEXT, ID TEXT, HID TEXT, jigyo TEXT, yubin TEXT, basyo TEXT);
+INSERT INTO etops VALUES ('310', 'G1', 'G2', '83', '3002633', '茨城県つくば市東光台4-5-6'),
+ ('330', 'G1', 'G3', '83', '3002633', '茨城県つくば市東光台4-5-6'), ('340', 'J1', 'J2', '61', '4550027', '愛知県名古屋市港区船見町7-8');
 
 -- Orders (F55 受注): order key, contact slip and delivery.
 CREATE TABLE juchuh (sbc TEXT, renraktel TEXT, nounyubi TEXT, nounyutime TEXT, jigyono TEXT, dirno TEXT,
