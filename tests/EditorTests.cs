@@ -38,7 +38,8 @@ namespace bririmex.Tests
         Form200 Open(string item)
         {
             Ui.Post(main, () => Ui.Get<ToolStripMenuItem>(main, item).PerformClick());
-            return Ui.WaitForm<Form200>();
+            // Ready once Load has filled the header (the thickness box).
+            return Ui.WaitForm<Form200>(f => (string)f.Invoke(new Func<string>(() => Ui.Get<ComboBox>(f, "AtuT").Text)) != "");
         }
 
         [Fact]
