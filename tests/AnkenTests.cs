@@ -196,8 +196,12 @@ namespace bririmex.Tests
         {
             var est = Path.Combine(dir, "mitsumori.xlsx");
             var wb = new XSSFWorkbook();
-            wb.CreateSheet("条件");
+            // text stored inline, as tools other than Excel write it
+            var old = (NPOI.OpenXmlFormats.Spreadsheet.CT_Cell)Ui.Call(wb.CreateSheet("条件").CreateRow(8).CreateCell(3), "GetCTCell");
+            old.t = NPOI.OpenXmlFormats.Spreadsheet.ST_CellType.inlineStr;
+            old.@is = new NPOI.OpenXmlFormats.Spreadsheet.CT_Rst { t = "旧案件" };
             Save(wb, est);
+            Assert.Equal("旧案件", Cell(Sheet(est, "条件"), 8, 3));
             Select("山田ビル新築");
             Ui.On(f, () => Ui.Get<TextBox>(f, "MitsuT").Text = est);
             var captions = new List<string>();
@@ -243,6 +247,9 @@ namespace bririmex.Tests
         {
             Ui.On(f, () => Ui.Call(f, "listView1_ColumnClick", View, new ColumnClickEventArgs(6)));
             Assert.Equal(new[] { "鈴木邸", "山田ビル新築" }, Names());
+            Click("FindB");   // a reload keeps the order and colours every row's 転送
+            Assert.Equal(new[] { "鈴木邸", "山田ビル新築" }, Names());
+            Ui.On(f, () => Assert.All(View.Items.Cast<ListViewItem>(), i => Assert.Equal(System.Drawing.Color.Blue, i.SubItems[data.Buken.Tenso_no].ForeColor)));
             Ui.On(f, () => Ui.Call(f, "listView1_ColumnClick", View, new ColumnClickEventArgs(6)));
             Assert.Equal(new[] { "山田ビル新築", "鈴木邸" }, Names());
         }

@@ -40,6 +40,13 @@ namespace bririmex.Tests
             msystem.Dairiten.JigoNo = "";
             data.Buken.KojoC = "30";
             data.Buken.JigoC = "";
+
+            var path = Environment.GetEnvironmentVariable("PATH");
+            var captions = new System.Collections.Generic.List<string>();
+            Environment.SetEnvironmentVariable("PATH", Path.GetTempPath());   // nothing can open the page
+            try { using (Ui.AnswerMessageBoxes(captions)) calendar.Cal_Show(); }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            Assert.Equal(new[] { "確認" }, captions);
         }
 
         [Fact]

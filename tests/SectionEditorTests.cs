@@ -242,6 +242,7 @@ namespace bririmex.Tests
                 Assert.Equal("ＯＦＦ", C<Button>(f, "button1").Text);
             });
             Assert.Equal(new[] { "V1001", "V1003" }, Grid(f, "Warifu"));
+            Ui.On(f, () => Assert.Equal("2", C<Label>(f, "label2").Text));
             Ui.On(f, () => C<Button>(f, "button1").PerformClick());
             Assert.Equal(new[] { "V1001", "V1002", "V1003" }, Grid(f, "Warifu"));
             Ui.On(f, () =>
@@ -298,10 +299,10 @@ namespace bririmex.Tests
         public void B13_convert_joint_codes_and_back()
         {
             var f = Edit();
-            Answer(Click(f, "MejiChangeItem"), Password());
+            Answer(Click(f, "MejiReverceItem"), Password());
             Assert.Equal(new[] { "", "TU", "TU" }, Grid(f, "Meji"));
             Assert.Equal(new[] { "", "TU", "TU" }, Col(data.WorkDTL_table("", "", ""), "MEJI_MC8"));
-            Answer(Click(f, "MejiReverceItem"), Password());
+            Answer(Click(f, "MejiChangeItem"), Password());
             Assert.Equal(new[] { "", "FG", "FG" }, Col(data.WorkDTL_table("", "", ""), "MEJI_MC8"));
         }
 
@@ -354,7 +355,10 @@ namespace bririmex.Tests
             Assert.Equal(new[] { "ｶﾞｰﾄﾞ ﾊﾟﾈﾙ", "1001", "2", "12", "FX001", "03", "3600" },
                 new[] { "comboBox1", "SCodeT", "comboBox18", "textBox3", "BuiT", "comboBox20", "SkajyuT" }.Select(n => Text(f, n)));
             Assert.Equal("75,80,100", Atu(f, "1001"));
-            using (Clionj()) Type(f, f.BuiT, "RL001");
+            var clionj = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BELROVIK", "BRIRIMEX", "Master", "clionj.xlsx");
+            File.Delete(clionj);   // as on a new machine: the program puts the shipped workbook in place
+            Type(f, f.BuiT, "RL001");
+            Assert.True(File.Exists(clionj));
             Assert.Equal(new[] { "2000", "80", "66", "屋根" }, new[] { "SkajyuT", "AtuT", "ShouhinNoT", "AisyouT" }.Select(n => Text(f, n)));
             Type(f, C<ComboBox>(f, "AtuT"), "100");
             Assert.Equal("3600", Text(f, "SkajyuT"));

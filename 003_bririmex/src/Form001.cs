@@ -73,7 +73,13 @@ namespace bririmex
         {
             msystem.Mysetup.OpenFileName = FileT.Text;
             EditGrid.Rows.Clear();
-            if (!data.Buken_Load(listView1, FindT.Text))
+            // 並べ替えたままでは挿入順と行番号がずれる（送信済カラーリング）ので、読込み後に並べ直す
+            var sorter = listView1.ListViewItemSorter;
+            listView1.ListViewItemSorter = null;
+            bool found = data.Buken_Load(listView1, FindT.Text);
+            listView1.ListViewItemSorter = sorter;
+            if (sorter != null) listView1.Sort();
+            if (!found)
             {
                 MessageBox.Show("該当する案件がありません！", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;

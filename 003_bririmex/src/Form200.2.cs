@@ -361,6 +361,7 @@ namespace bririmex
                 row.CreateCells(dataGridView1, dataGridView1.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName == "" ? null : r[c.DataPropertyName]).ToArray());
                 dataGridView1.Rows.Add(row);
             }
+            label2.Text = (dataGridView1.Rows.Count - 1).ToString();  //明細件数（選択の処理は最初の行で走る）
         }
         private void WorkDtl_Load(string haba, string nagasa, string meji)
         {

@@ -350,7 +350,7 @@ namespace bririmex
             // 
             MejiChangeItem.Name = "MejiChangeItem";
             MejiChangeItem.Size = new System.Drawing.Size(180, 22);
-            MejiChangeItem.Tag = "1";
+            MejiChangeItem.Tag = "0";
             MejiChangeItem.Text = "目地変換";
             MejiChangeItem.Click += new System.EventHandler(this.MejiChange);
             // 
@@ -358,7 +358,7 @@ namespace bririmex
             // 
             MejiReverceItem.Name = "MejiReverceItem";
             MejiReverceItem.Size = new System.Drawing.Size(180, 22);
-            MejiReverceItem.Tag = "0";
+            MejiReverceItem.Tag = "1";
             MejiReverceItem.Text = "目地戻し";
             MejiReverceItem.Click += new System.EventHandler(this.MejiChange);
             // 

@@ -72,6 +72,12 @@ namespace mtool
             string file = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BELROVIK\\BRIRIMEX\\Master\\clionj.xlsx";
             try
             {
+                // 無ければ同梱の既定（db\clionj.xlsx）を置く（以後は利用者が保守する）
+                if (!File.Exists(file))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.Copy(System.Windows.Forms.Application.StartupPath + "\\db\\clionj.xlsx", file);
+                }
                 return Xlsx2Dt(file, sheet, n);
             }
             catch (Exception)

@@ -439,20 +439,13 @@ namespace bririmex
         /// </summary>
         public static bool ProcessStart(string target, string args)
         {
-            try
-            {
-                if (!IsUnix)
-                    Process.Start(target, args);
-                else if (target.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
-                    Process.Start(target.Replace('\\', '/'), (args ?? "").Replace('\\', '/'));
-                else
-                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + target.Replace('\\', '/') + "\"") { UseShellExecute = false });
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            if (!IsUnix)
+                Process.Start(target, args);
+            else if (target.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+                Process.Start(target.Replace('\\', '/'), (args ?? "").Replace('\\', '/'));
+            else
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + target.Replace('\\', '/') + "\"") { UseShellExecute = false });
+            return true;
         }
 
         /// <summary>

@@ -131,6 +131,7 @@ namespace Spire.Xls
         {
             ICell cell = ws.GetCell(row, col, true);
             if (cell.CellType == CellType.Formula) cell.RemoveFormula();
+            cell.SetBlank(); // an inline string (t="inlineStr") would otherwise keep its old text
             return cell;
         }
 
