@@ -120,26 +120,8 @@ namespace bririmex.Tests
             msystem.Setup_Read(roles);
         }
 
-        /// <summary>Puts a partner workbook (Master\clionj.xlsx) in place until disposed.</summary>
-        static IDisposable Clionj()
-        {
-            var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BELROVIK", "BRIRIMEX", "Master", "clionj.xlsx");
-            var keep = file + ".keep";
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            if (File.Exists(file)) File.Move(file, keep);
-            var wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
-            var row = wb.CreateSheet("jyutaku").CreateRow(0);
-            foreach (var v in new[] { "12", "RL", "66", "RL-", "RLH-", "屋根" }) row.CreateCell(row.Cells.Count).SetCellValue(v);
-            using (var fs = File.Create(file)) wb.Write(fs);
-            return new Undo(() => { File.Delete(file); if (File.Exists(keep)) File.Move(keep, file); });
-        }
-
-        class Undo : IDisposable
-        {
-            readonly Action a;
-            public Undo(Action a) { this.a = a; }
-            public void Dispose() { a(); }
-        }
+        /// <summary>The partner workbook the program reads (Master\clionj.xlsx).</summary>
+        static readonly string Clionj = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BELROVIK", "BRIRIMEX", "Master", "clionj.xlsx");
 
         /// <summary>Enters the product code and leaves it; returns the thickness list.</summary>
         static string Atu(Form200 f, string code)
@@ -355,10 +337,9 @@ namespace bririmex.Tests
             Assert.Equal(new[] { "ｶﾞｰﾄﾞ ﾊﾟﾈﾙ", "1001", "2", "12", "FX001", "03", "3600" },
                 new[] { "comboBox1", "SCodeT", "comboBox18", "textBox3", "BuiT", "comboBox20", "SkajyuT" }.Select(n => Text(f, n)));
             Assert.Equal("75,80,100", Atu(f, "1001"));
-            var clionj = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BELROVIK", "BRIRIMEX", "Master", "clionj.xlsx");
-            File.Delete(clionj);   // as on a new machine: the program puts the shipped workbook in place
+            File.Delete(Clionj);   // as on a new machine: the program puts the shipped workbook in place
             Type(f, f.BuiT, "RL001");
-            Assert.True(File.Exists(clionj));
+            Assert.True(File.Exists(Clionj));
             Assert.Equal(new[] { "2000", "80", "66", "屋根" }, new[] { "SkajyuT", "AtuT", "ShouhinNoT", "AisyouT" }.Select(n => Text(f, n)));
             Type(f, C<ComboBox>(f, "AtuT"), "100");
             Assert.Equal("3600", Text(f, "SkajyuT"));
@@ -384,11 +365,9 @@ namespace bririmex.Tests
             Opened(log, "http://portal.example:8080/eMonthly/EMVC0063/EMVC0063Index");
             Ui.On(f, () => C<ToolStripItem>(f, "ImportSet_Item").PerformClick());
             Opened(log, Path.Combine(Application.StartupPath, "db", "import.xlsx"));
-            using (Clionj())
-            {
-                Ui.On(f, () => C<ToolStripItem>(f, "IniItem").PerformClick());
-                Opened(log, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "BELROVIK", "BRIRIMEX", "Master", "clionj.xlsx"));
-            }
+            DataImport.Clionj("11", "3600", "FX001", "");   // a lookup puts the workbook in place
+            Ui.On(f, () => C<ToolStripItem>(f, "IniItem").PerformClick());
+            Opened(log, Clionj);
         }
     }
 }
