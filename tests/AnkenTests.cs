@@ -252,6 +252,11 @@ namespace bririmex.Tests
             Ui.On(f, () => Assert.All(View.Items.Cast<ListViewItem>(), i => Assert.Equal(System.Drawing.Color.Blue, i.SubItems[data.Buken.Tenso_no].ForeColor)));
             Ui.On(f, () => Ui.Call(f, "listView1_ColumnClick", View, new ColumnClickEventArgs(6)));
             Assert.Equal(new[] { "山田ビル新築", "鈴木邸" }, Names());
+            // The Integer and DateTime modes compare values, not text.
+            var mode = ListViewSort.ListViewItemComparer.ComparerMode.Integer;
+            Assert.True(new ListViewSort.ListViewItemComparer(0, SortOrder.Ascending, mode).Compare(new ListViewItem("9"), new ListViewItem("10")) < 0);
+            mode = ListViewSort.ListViewItemComparer.ComparerMode.DateTime;
+            Assert.True(new ListViewSort.ListViewItemComparer(0, SortOrder.Ascending, mode).Compare(new ListViewItem("2024/1/9"), new ListViewItem("2024/01/10")) < 0);
         }
     }
 }

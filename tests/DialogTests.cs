@@ -239,12 +239,13 @@ namespace bririmex.Tests
             // A 100 x 600 panel, clear span 270 cm, 4 + 4 bars of diameter 5, cover 1.5 cm (N and cm).
             var m = new MageCalc { Wp = 2000, Wm = 1600, BHaba = 60, AncL1 = 15, Ana_n = 150 };
             var c = m.Mage_Value(1, 10, 60, 270, 4, 4, 5, 1.5, 1.5);
-            // Hole at mid-span: M+ = 1200 N/m x 2.7^2 / 8 = 109350 N·cm exceeds the capacity; M- = 87480 does not.
+            // Hole at mid-span: M+ = 1200 N/m x 2.7^2 / 8 = 109350 N·cm and M- = 87480 both exceed the
+            // capacity, which the indexK limit caps at 76542.
             Assert.Equal(new double[] { 109350, 87480 }, new[] { c[5], c[6] });
-            Assert.True(c[1] < c[5] && c[2] > c[6]);
+            Assert.Equal(new double[] { 76542, 76542 }, new[] { c[1], c[2] });
             Assert.False(m.MageResult);
             Assert.Equal("×：曲げＮＧ！", m.Message);
-            Assert.Equal(1700, c[7]);
+            Assert.Equal(new double[] { 1300, 1300 }, new[] { c[7], c[8] });
             Assert.True(m.SResult);
 
             // Near the anchor the moment is small enough.

@@ -164,7 +164,7 @@ namespace bririmex.Tests
         [Fact]
         public void B5_part_code_is_normalised_and_wind_loads_go_to_the_work_rows()
         {
-            Buken("KajyuKeisan", "1", "Sodokubun", "2", "Takasa", "10", "KijyunVo", "34");
+            Buken("KajyuKeisan", "1", "Sodokubun", "1", "Takasa", "10", "KijyunVo", "34");
             var f = Edit();
             Ui.On(f, () =>
             {
@@ -291,9 +291,12 @@ namespace bririmex.Tests
         [Fact]
         public void B52_wind_pressure_for_a_known_input()
         {
-            double[] q = KazeCalc.WGet(2, 10, 34, 0);
+            double[] q = KazeCalc.WGet(1, 10, 34, 0);
             Assert.Equal(690, Math.Round(KazeCalc.WindParameters.VelocityPressure));
             Assert.Equal(new double[] { 1802, -1517, 345, -2966 }, q);
+            // The terrain category is zero-based, as in R1Value: 0 is the first one.
+            KazeCalc.WGet(0, 10, 34, 0);
+            Assert.Equal(new double[] { 250, 2.2 }, new[] { KazeCalc.WindParameters.GradientHeight, KazeCalc.WindParameters.WallGustFactor });
         }
 
         [Fact]

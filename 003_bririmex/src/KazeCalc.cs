@@ -74,16 +74,16 @@ namespace bririmex
             double VGpe2 = 0;
 
 
-            // Only s = 1 and s = 2 get ZG 250 m and 350 m. Every other value, including 0, takes
-            // 450 m and α = 0.2.
-            if (s == 1)
+            // s is the zero-based terrain category, as in R1Value: s = 0 and s = 1 get ZG 250 m and
+            // 350 m. Every other value takes 450 m and α = 0.2.
+            if (s == 0)
             {
                 KazeCalc.WindParameters.TerrainBaseHeight = 5;
                 KazeCalc.WindParameters.GradientHeight = 250;
                 KazeCalc.WindParameters.ExposureExponent = 0.1;
             }
             else
-                if (s == 2)
+                if (s == 1)
                 {
                     KazeCalc.WindParameters.TerrainBaseHeight = 5;
                     KazeCalc.WindParameters.GradientHeight = 350;
@@ -97,7 +97,7 @@ namespace bririmex
                 }
 
             // Er = 1.7(H/ZG)^α and q = 0.6 Er² Vo² follow; q is in N/m² when Vo is in m/s.
-            // Example: s = 2, h = 10, Vo = 34 gives Er ≈ 0.997 and q ≈ 690.
+            // Example: s = 1, h = 10, Vo = 34 gives Er ≈ 0.997 and q ≈ 690.
             KazeCalc.WindParameters.EffectiveHeight = 5;
             // The height used is never below 5 m: h = 3 uses 5 and h = 12 uses 12.
             if (KazeCalc.WindParameters.TerrainBaseHeight - h < 0)
@@ -136,31 +136,31 @@ namespace bririmex
             }
 
 
-            // Gpe pairs here are keyed 1 to 4. Any other s leaves both at 0, so the wall gust
-            // factor and positive peak become 0.
-            if (s == 1)//'1:gpe[5]=2.2gpe[40] =1.9
+            // Gpe pairs here are keyed 0 to 3, as in R1Value. Any other s leaves both at 0, so the
+            // wall gust factor and positive peak become 0.
+            if (s == 0)//'1:gpe[5]=2.2gpe[40] =1.9
             {
                 VGpe1 = 2.2;
                 VGpe2 = 1.9;
             }
-            else if (s == 2)
+            else if (s == 1)
             {
                 VGpe1 = 2.6;
                 VGpe2 = 2.1;
+            }
+            else if (s == 2)
+            {
+                VGpe1 = 3.1;
+                VGpe2 = 2.3;
             }
             else if (s == 3)
             {
                 VGpe1 = 3.1;
                 VGpe2 = 2.3;
             }
-            else if (s == 4)
-            {
-                VGpe1 = 3.1;
-                VGpe2 = 2.3;
-            }
 
 
-            // The gust factor is continuous from Gpe[5] at Z = 5 to Gpe[40] at Z = 40. For s = 2
+            // The gust factor is continuous from Gpe[5] at Z = 5 to Gpe[40] at Z = 40. For s = 1
             // and MZ = 22.5 it is 2.6 - 0.5/35 × 17.5 = 2.35.
             if (MZ <= 5)
             {

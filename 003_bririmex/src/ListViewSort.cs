@@ -80,8 +80,19 @@ namespace bririmex
 				if (_columnModes != null && _columnModes.Length > _column)
 					_mode = _columnModes[_column];
 
-				// 文字列として比較
-				ret = string.Compare(itemx.SubItems[_column].Text, itemy.SubItems[_column].Text);
+				// 比較モードで比較
+				switch (_mode)
+				{
+					case ComparerMode.Integer:
+						ret = int.Parse(itemx.SubItems[_column].Text).CompareTo(int.Parse(itemy.SubItems[_column].Text));
+						break;
+					case ComparerMode.DateTime:
+						ret = DateTime.Compare(DateTime.Parse(itemx.SubItems[_column].Text), DateTime.Parse(itemy.SubItems[_column].Text));
+						break;
+					default:
+						ret = string.Compare(itemx.SubItems[_column].Text, itemy.SubItems[_column].Text);
+						break;
+				}
 
 				// 昇順？
 				if (_order == SortOrder.Ascending){}

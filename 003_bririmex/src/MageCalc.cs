@@ -239,7 +239,7 @@ namespace bririmex
 
                 //曲げＮＧだった場合は　壁重量を下げて許容値を探す
 
-                if (wa < tegatap)
+                if (wa <= tegatap)
                 {
                     // If no step passes, c[7] keeps the full Wp.
                     for (double n = Wp - 100; n > 0; n -= 100)
@@ -253,7 +253,7 @@ namespace bririmex
                         }
                     }
                 }
-                if (wb < tegatam)
+                if (wb <= tegatam)
                 {
                     for (double n = Wm - 100; n > 0; n -= 100)
                     {
@@ -357,7 +357,7 @@ namespace bririmex
         if (t > 1)
             Mi3 = Mi;
         else
-            if (Mi2 > Mi)
+            if (Mi2 < Mi)
             Mi3 = Mi2;
         else
             Mi3 = Mi;
@@ -383,18 +383,16 @@ namespace bririmex
         public  double omegamwm(int t, int atusa, int haba,int b, int nagasa, int c, int M, int slflg)
         {
 
-            // The int arithmetic truncates every division, so for example c/100 is 0 whenever c is
-            // below 100.
             double calc;
             if (t > 1)
-                calc = 2 * M / 100 / (c / 100 * (nagasa - c) / 100 * haba / 100) - 650 * atusa / 100;
+                calc = 2.0 * M / 100 / (c / 100.0 * (nagasa - c) / 100 * haba / 100) - 650 * atusa / 100.0;
             else
-                calc = 2 * M / 100 / (c / 100 * (nagasa - c) / 100 * haba / 100);
+                calc = 2.0 * M / 100 / (c / 100.0 * (nagasa - c) / 100 * haba / 100);
 
             if (slflg == 0)
             {
                 if (t > 1)
-                    calc = 8 * M / (b * Math.Pow(nagasa, 2)) * 10000 - 650 * atusa / 100;
+                    calc = 8 * M / (b * Math.Pow(nagasa, 2)) * 10000 - 650 * atusa / 100.0;
                 else
                     calc = 8 * M / (b * Math.Pow(nagasa, 2)) * 10000;
 
@@ -417,14 +415,14 @@ namespace bririmex
 
             double calc;
             if (t > 1)
-                calc = b * H * fs / ((nagasa / 2 - c) / 100 * haba / 100) - 650 * atusa / 100;
+                calc = b * H * fs / ((nagasa / 2.0 - c) / 100 * haba / 100) - 650 * atusa / 100.0;
             else
-                calc = b * H * fs / ((nagasa / 2 - c) / 100 * haba / 100);
+                calc = b * H * fs / ((nagasa / 2.0 - c) / 100 * haba / 100);
 
             if (slflg == 0)//スリットがない場合
             {
                 if (t > 1)
-                    calc = 2 * H * fs / nagasa * 10000 - 650 * atusa / 100;
+                    calc = 2 * H * fs / nagasa * 10000 - 650 * atusa / 100.0;
                 else
                     calc = 2 * H * fs / nagasa * 10000;
 
@@ -441,7 +439,7 @@ namespace bririmex
             double calc;
             // The int product can overflow for large nagasa before it is converted to double.
             if (t > 1)
-                calc = 384 * fc * lg / (5 * b * Math.Pow(nagasa, 3) * E) * 10000 - 650 * atusa / 100;
+                calc = 384 * fc * lg / (5 * b * Math.Pow(nagasa, 3) * E) * 10000 - 650 * atusa / 100.0;
             else
                 calc = 384 * fc * lg / (5 * b * Math.Pow(nagasa, 3) * E) * 10000;
 

@@ -511,14 +511,13 @@ namespace bririmex
                             pdata.Msg_str2 = "※指定された横ピッチ/ボーダーは、第１山が破損する恐れがあります";
                         }
                     }
-                    // The length left between the two side pitches must be a multiple of YPit. YL
-                    // being nonzero keeps the divisor int2 above zero. Example: length 3000 and
-                    // side pitches summing to 400 give max = 7, and the message suggests 7 and 6
-                    // times YPit.
+                    // The length left between the two side pitches must be a multiple of YPit.
+                    // Example: length 3000, side pitches summing to 400 and YPit 95 give max = 27,
+                    // and the message suggests 27 and 26 times YPit.
                     if ((P_Length - (Y_L1 + Y_L2)) % YPit != 0)
                     {
-                        int int1 = (int)P_Length;
-                        int int2 = (int)(Y_L1 + Y_L2);
+                        int int1 = (int)(P_Length - (Y_L1 + Y_L2));
+                        int int2 = (int)YPit;
                         int max = int1 / int2;
                         pdata.Err_str = "※（パネル全長）－（横ピッチ寸法の合計）を、" + YPit.ToString() + "の倍数（" + (YPit * max).ToString() + "," + (YPit * (max - 1)).ToString() + ",・・・）になる様にして下さい！【横ピッチ確認】";
                         pdata.Err_No = 4;
@@ -735,19 +734,22 @@ namespace bririmex
                             else ret = true;
                         }
 
-                        // Part L adds load-specific minimums: 400 at a positive load of exactly
-                        // 3300, and 300 at exactly 3000.
+                        // Part L has load-specific minimums: 400 at a positive load of exactly
+                        // 3300, and 300 at exactly 3000 (also for panels of 1000 or longer).
+                        // Other loads keep the result above.
                         if (P_Bui == "L")
                         {
                             if (Dis < 400 && W_Plus == 3300)
                             {
                                 pdata.Err_str = "※支点間（アンカー間）を400以上として下さい！";
+                                ret = false;
                             }
                             else if (Dis < 300 && W_Plus == 3000)
                             {
                                 pdata.Err_str = "※支点間（アンカー間）を300以上として下さい！";
+                                ret = false;
                             }
-                            else ret = true;
+                            else if (W_Plus == 3000) ret = true;
                         }
 
                     }

@@ -54,6 +54,7 @@ namespace bririmex {
 			string Baikn;
 			double Atsu;
 			double W_Kg;
+			double RowAtsu;
 
 			string Pbui;
 
@@ -128,14 +129,11 @@ namespace bririmex {
 							stddata.standard.WeightMinusMax = double.Parse(node1.Attributes["WeightMinusMax"].InnerText);
 							stddata.standard.id = node1.Attributes["id"].InnerText;
 							foreach (System.Xml.XmlNode node2 in node1) {
-								// The PanelAtsu parameter is overwritten here, so the value passed
-								// on to Meji_list is the last row that was read, not the caller's
-								// thickness.
-								PanelAtsu = double.Parse(node2["PanelAtsu"].InnerText);
+								RowAtsu = double.Parse(node2["PanelAtsu"].InnerText);
 								Baikn = node2["Length"].InnerText;
 								Atsu = double.Parse(node2["M2"].InnerText);
 								W_Kg = double.Parse(node2["Number"].InnerText);
-								if (PanelAtsu == stddata.standard.JitsuAtsu) {
+								if (RowAtsu == stddata.standard.JitsuAtsu) {
 									if (Baikn == "Min") {
 										stddata.standard.W_M2Min = Atsu;
 										stddata.standard.W_NnMin = W_Kg;
@@ -200,7 +198,9 @@ namespace bririmex {
 				Meji_list(ProductCode, PanelBui, PanelAtsu, FA_Type1, FA_Type2, Shouhinno);
 
 			}
-			catch {
+			catch (System.Exception ex) {
+				MessageBox.Show(ex.Message, "エラー");
+				stddata.standard.MejiT?.Clear();
 				stddata.standard.HMin = 0;
 				stddata.standard.HMax = 0;
 			}
@@ -648,7 +648,8 @@ namespace bririmex {
 			try {
 				stddata.standard.KikakuHinT = new System.Data.DataTable();
 				stddata.standard.KikakuHinT = data.KikakuHin_Tbl(BunruiNo, ProductCode, null);
-			} catch {				
+			} catch (System.Exception ex) {
+				MessageBox.Show(ex.Message, "エラー");
 			}			
 		}
 
