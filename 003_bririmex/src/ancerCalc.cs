@@ -184,13 +184,11 @@ namespace bririmex {
 		private static bool Get_AnchorPower_judge(double W_Minus, double W_M2Max, double W_M2Min, double W_NnMax, double W_NnMin, double A_Power) {
 			bool blnRtn;
 			double[] WData = new double[1];
-			// Between W_M2Min and W_M2Max the allowed value runs linearly from W_NnMin to W_NnMax.
+			// Below W_M2Max the allowed value is the Min row's.
 			if (W_Minus >= W_M2Max) {
 				WData[0] = W_NnMax;
-			} else if (W_Minus <= W_M2Min) {
-				WData[0] = W_NnMin;
 			} else {
-				WData[0] = W_NnMin + (W_NnMax - W_NnMin) * (W_Minus - W_M2Min) / (W_M2Max - W_M2Min);
+				WData[0] = W_NnMin;
 			}
 			if (WData[0] >= A_Power) {
 				blnRtn = true;

@@ -198,8 +198,7 @@ namespace bririmex {
 				Meji_list(ProductCode, PanelBui, PanelAtsu, FA_Type1, FA_Type2, Shouhinno);
 
 			}
-			catch (System.Exception ex) {
-				MessageBox.Show(ex.Message, "エラー");
+			catch {
 				stddata.standard.MejiT?.Clear();
 				stddata.standard.HMin = 0;
 				stddata.standard.HMax = 0;
