@@ -189,7 +189,9 @@ namespace bririmex.Tests
             Assert.Contains("Content-Disposition: attachment; filename=\"order.db\"", text);
             Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("body text")), text);
 
-            // The second entry sends through mail.dll loaded by name (it first shows the program's folder).
+            // The second entry sends through mail.dll loaded by name (it first shows the program's folder),
+            // also after another folder became the current one.
+            Directory.SetCurrentDirectory(dir);
             Send("SendItem2", "OkB", 0);
             Assert.Equal(new[] { "" }, captions);
             Assert.Equal(2, NewFiles(Outbox, "*.eml", before).Length);

@@ -140,6 +140,18 @@ namespace bririmex.Tests
             Assert.Equal(4, edish.Length);
             Assert.StartsWith("\"" + data.Buken.JigoC + "\",\"00001\",0,B001,FX,", edish[0]);
             Assert.StartsWith("\"" + data.Buken.JigoC + "\",\"00002\",0,B001,", edish[2]);
+
+            // A two-character unit finds its factory; the next rows (no factory) are matched for the project's factory 30
+            // again; more than 200 sections are all made and totalled.
+            var more = Enumerable.Range(100, 200).Select(i => "B" + i).ToArray();
+            src = Directory.CreateDirectory(Path.Combine(dir, "zip2")).FullName;
+            File.Move(Teimei("SENKO_TEIMEI.CSV", new[] { "B003:FX:TK:山田邸:2:20240115", "B004:FX:X1:佐藤邸:1:20240115" }.Concat(more.Select(k => k + ":FX:X1:佐藤邸:1:20240115")).ToArray()), Path.Combine(src, "SENKO_TEIMEI.CSV"));
+            File.Move(Meisai("SENKO_MEISAI.CSV", new[] { "B003:C1224:2", "B004:A1836:5" }.Concat(more.Select(k => k + ":C1224:1")).ToArray()), Path.Combine(src, "SENKO_MEISAI.CSV"));
+            System.IO.Compression.ZipFile.CreateFromDirectory(src, zip = Path.Combine(dir, "order2.zip"));
+            s = Import("11", imp => { Role("AllBelrovikChk"); Drop(imp, zip); });
+            Assert.Equal(new[] { "2005:C1224:2:01", ":A1836:5:02" }, s.Take(2).Select(x => x["DIRNO"] + ":" + string.Join(":", new[] { "OEMWARIFU", "JSU", "SHUKN" }.Select(c => Lines(x["MJUCHUID"]).Single()[c]))));
+            Assert.Equal(202, s.Count);
+            Assert.Equal("1", s.Last()["KJGOUKEISU"]);
         }
 
         /// <summary>The value padded with blanks to n Shift_JIS bytes (a fixed-width field).</summary>
@@ -187,6 +199,17 @@ namespace bririmex.Tests
             Assert.Equal("V1005:20240115:1234567:4567:山田邸:T01:83:2000", string.Join(":", new[] { "MSWARIFU", "KIBONYUBI", "KOJINO", "BUKENNO", "BUKENMEI", "BASYO", "JIGYO", "DIRNO" }.Select(c => s.Single()[c])));
             Assert.Equal(new[] { "V1005:FX001:4" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["OEMWARIFU"] + ":" + l["JSU"]));
             Assert.Equal("SCAD_", data.Buken.SakuseiSoftC);
+
+            // More than 200 sections are all made and totalled.
+            s = Import("11", imp => { Role("AllBelrovikChk"); Drop(imp, Lzh("cad3.lzh", "PCRAP.DAT", ap, "PCRBP.DAT", string.Concat(Enumerable.Range(1, 201).Select(i => "K" + i.ToString("D10") + bp.Substring(11))))); });
+            Assert.Equal(201, s.Count);
+            Assert.Equal("4", s.Last()["KJGOUKEISU"]);
+
+            // A blank line in the parts file stops the order: the error is shown and the progress window closed.
+            captions.Clear();
+            Import("11", imp => { Role("AllBelrovikChk"); Drop(imp, Lzh("cad2.lzh", "PCRAP.DAT", ap, "PCRBP.DAT", bp + "\r\n")); });
+            Assert.Contains("エラー", captions);
+            Assert.Empty(Ui.OpenForms().OfType<Form110>());
         }
 
         [Fact]

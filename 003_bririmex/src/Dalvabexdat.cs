@@ -141,7 +141,7 @@ namespace bririmex
             string w6 = "0900";
             string w7 = "";
             string w8 = "";
-            string[] w10 = new string[200];
+            string[] w10 = new string[bdt.Rows.Count];
             string w11 = "";
             int w15 = 0;
             int w17 = 0;
@@ -356,8 +356,8 @@ namespace bririmex
                             koukunno = qdt2[0]["Column002"].ToString();
                             lotno = qdt2[0]["Column003"].ToString();
                         }
-                        // Header IDs are stored in a 200-slot array, so at most 200 headers can be
-                        // created in one run. The ID is derived from the 1-based row position.
+                        // Header IDs are stored in an array with one slot per row, since each row
+                        // starts at most one header. The ID is derived from the 1-based row position.
                         w10[w17] = msystem.BRIRIMEX_ID(-12, (targetNo + 1));
                         w11 = w10[w17];
                         string WnWarifu = warifu;
@@ -420,7 +420,8 @@ namespace bririmex
             }
             catch (Exception ex)
             {
-
+                form110.Close();
+                MessageBox.Show(ex.Message, "エラー");
             }
         }
 
@@ -507,10 +508,10 @@ namespace bririmex
                             }
                         }
                     }
-                    // Unit must be at least three characters long here. Substring throws
-                    // otherwise, including when no header row matched and Unit stayed empty.
-                    string Koji2 = Unit.Substring(0, 2);      //先頭2文字
-                    string Koji3 = Unit.Substring(0, 3);      //先頭3文字
+                    // A shorter Unit gives its whole text, and an empty one when no header row
+                    // matched.
+                    string Koji2 = Unit.Substring(0, Math.Min(2, Unit.Length));      //先頭2文字
+                    string Koji3 = Unit.Substring(0, Math.Min(3, Unit.Length));      //先頭3文字
 
                     // A match on the three-character prefix is tried first. The two-character
                     // prefix is used only when that finds nothing.
@@ -599,7 +600,7 @@ namespace bririmex
             string w6 = "0900";
             string w7 = "";
             string w8 = "";
-            string[] w10 = new string[200];
+            string[] w10 = new string[dt.Rows.Count];
             string w11 = "";
             int w15 = 0;
             int w17 = 0;
@@ -688,8 +689,7 @@ namespace bririmex
                     {
                         if (kcode == "25" || kcode == "26")
                         {
-                            kcode = "20";
-                            qdt = wdt.AsEnumerable().Where(r => r["oemwarifu"].ToString().Trim() == sName && r["syukkono"].ToString().Trim() == kcode).ToList();
+                            qdt = wdt.AsEnumerable().Where(r => r["oemwarifu"].ToString().Trim() == sName && r["syukkono"].ToString().Trim() == "20").ToList();
                         }
                     }
                     dt.Rows[i]["SChk"] = "?";
@@ -769,8 +769,9 @@ namespace bririmex
                                 kcode = "25";/*名古屋*/
                                 break;
                             default:
-                                // The default branch keeps kcode from the previous row instead of
-                                // rereading it, and remaps 25 or 26 to 20.
+                                // The default branch rereads the factory code, as the first pass
+                                // does, and remaps 25 or 26 to 20.
+                                kcode = data.Buken.KojoC;
                                 if (kcode == "25" || kcode == "26")
                                 {
                                     kcode = "20";/*26は存在しない*/
@@ -790,8 +791,7 @@ namespace bririmex
                         // back for 25.
                         if (kcode == "26")
                         {
-                            kcode = "20";
-                            qdt = wdt.AsEnumerable().Where(s => s["oemwarifu"].ToString().Trim() == sName && s["syukkono"].ToString().Trim() == kcode).ToList();
+                            qdt = wdt.AsEnumerable().Where(s => s["oemwarifu"].ToString().Trim() == sName && s["syukkono"].ToString().Trim() == "20").ToList();
                         }
                     }
                     foreach (var r2 in qdt)
@@ -927,7 +927,8 @@ namespace bririmex
             }
             catch (Exception ex)
             {
-
+                form110.Close();
+                MessageBox.Show(ex.Message, "エラー");
             }
         }
 

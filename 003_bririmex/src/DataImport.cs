@@ -25,7 +25,7 @@ namespace bririmex
 				System.Text.Encoding enc =
 					System.Text.Encoding.GetEncoding("Shift_JIS");
 				//TextFieldParserオブジェクトを作成
-				Microsoft.VisualBasic.FileIO.TextFieldParser tfp =
+				using Microsoft.VisualBasic.FileIO.TextFieldParser tfp =
 					new Microsoft.VisualBasic.FileIO.TextFieldParser(filename, enc);
 				//フィールドが文字で区切られているとする
 				tfp.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
@@ -157,9 +157,9 @@ namespace bririmex
 				SWeight = SWeight.Substring(0, 2);
 
 			string strURL = "https://bririmex.belrovik.example/Poscon/Pos2Dt.aspx?file=Bririmex/dalvabex" +
-			  "&data1=" + strLocation + "&data2=" + SCode + "&data3=" + Mark +
-			  "&data4=" + SWeight + "&data5=" + SAtsu + "&data6=" + SHaba +
-			  "&data7=" + SNaga + "&data8=" + STen + "&data9=" + Biko;
+			  "&data1=" + Uri.EscapeDataString(strLocation) + "&data2=" + Uri.EscapeDataString(SCode) + "&data3=" + Uri.EscapeDataString(Mark) +
+			  "&data4=" + Uri.EscapeDataString(SWeight) + "&data5=" + Uri.EscapeDataString(SAtsu) + "&data6=" + Uri.EscapeDataString(SHaba) +
+			  "&data7=" + Uri.EscapeDataString(SNaga) + "&data8=" + Uri.EscapeDataString(STen) + "&data9=" + Uri.EscapeDataString(Biko);
 			dt = msystem.Url2Dt(strURL);
 			return dt;
 		}

@@ -15,6 +15,7 @@ namespace bririmex
         public static void send()
         {
             string startupPath = System.Windows.Forms.Application.StartupPath;
+            Directory.SetCurrentDirectory(System.Windows.Forms.Application.StartupPath);
             MessageBox.Show(startupPath);
             System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom("mail.dll");
             Type mapiType = assembly.GetType("mail.MAPI");
@@ -32,8 +33,8 @@ namespace bririmex
             // This calls Attachmail on the MAPI type loaded from mail.dll by name. If the DLL or
             // the type is missing, it throws here.
             result = targetType.InvokeMember(methodName, invokeAttr, null, null, NamedParameters);
-            // The working directory is restored afterwards, because the attachment path is built
-            // from the current directory.
+            // The working directory is set before and after, because the DLL and the attachment
+            // path are found from the current directory.
             Directory.SetCurrentDirectory(System.Windows.Forms.Application.StartupPath);
         }
 
@@ -467,10 +468,9 @@ namespace bririmex
                             orderName = msystem.MidB(orderName, 0, 32);
                         }
                     }
-                    // totalBytes is measured on the kana name, not on the name used above. The
-                    // user is asked only when that sum exceeds 32, and a No answer abandons the
-                    // order partway.
-                    if (totalBytes > 32 && MessageBox.Show("注文物件名（愛称①＋②）が32byte以上にな～る～よ。自動調整しますか？\n\n\n" + importParts[1] + bukenmsl + importParts[2] + "\n\u3000↓\u3000↓\u3000↓\u3000↓\u3000↓\n" + orderName, "物件名の自動調整", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+                    // The size is measured on the name shown in the question. The user is asked
+                    // only when it exceeds 32 bytes, and a No answer abandons the order partway.
+                    if (msystem.StrByte(importParts[1] + bukenmsl + importParts[2]) > 32 && MessageBox.Show("注文物件名（愛称①＋②）が32byte以上にな～る～よ。自動調整しますか？\n\n\n" + importParts[1] + bukenmsl + importParts[2] + "\n\u3000↓\u3000↓\u3000↓\u3000↓\u3000↓\n" + orderName, "物件名の自動調整", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                     {
                         return false;
                     }
