@@ -190,6 +190,17 @@ namespace bririmex.Tests
         }
 
         [Fact]
+        public void Option_field_with_a_blank_part_opens_no_picker()
+        {
+            var f = Open("NewBui0");
+            var click = Click(f, () => Ui.Get<ToolStripDropDownButton>(f, "toolStripDropDownButton1").PerformClick());
+            Pick("12　3Dファッション");
+            Done(click);
+            Ui.On(f, () => { f.BuiT.Text = ""; Ui.Get<TextBox>(f, "textBox22").Focus(); });
+            Assert.DoesNotContain(Ui.OpenForms(), x => x is Form400);
+        }
+
+        [Fact]
         public void B16_oem_code_is_written_to_the_line()
         {
             Roles("<AllClionChk>1</AllClionChk>");

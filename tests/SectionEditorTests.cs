@@ -210,6 +210,19 @@ namespace bririmex.Tests
         }
 
         [Fact]
+        public void Delete_on_the_new_entry_row_keeps_the_lines()
+        {
+            var f = Edit();
+            Select(f, 3);
+            using (Ui.AnswerMessageBoxes(captions, "Yes"))
+            {
+                Ui.On(f, () => Ui.Call(f, "dataGridView1_KeyDown", f.dataGridView1, new KeyEventArgs(Keys.Delete)));
+            }
+            Assert.Equal(new[] { "V1001", "V1002", "V1003" }, Grid(f, "Warifu"));
+            Assert.Equal(new[] { "V1001", "V1002", "V1003" }, Col(data.WorkDTL_table("", "", ""), "WARIFU_MC8"));
+        }
+
+        [Fact]
         public void B9_filter_lines_by_width_length_and_joint()
         {
             var f = Edit();
@@ -256,6 +269,19 @@ namespace bririmex.Tests
                 Assert.Equal("南面", g[6, 0].Value);
             });
             Assert.Equal(new[] { "120" }, Col(data.Dtl_STable("ID1"), "ATSU_MC8").Distinct());
+        }
+
+        [Fact]
+        public void Save_with_a_blank_product_code()
+        {
+            var f = New("NewBui4");
+            Type(f, C<ComboBox>(f, "SCodeT"), "");
+            using (Ui.AnswerMessageBoxes(captions, "Yes"))
+            {
+                Ui.On(f, () => Ui.Call(f, "Form200_KeyPress", f, new KeyPressEventArgs((char)27)));
+            }
+            Assert.Equal(new[] { "保存の確認！" }, captions);
+            Assert.False(f.Visible);
         }
 
         [Fact]

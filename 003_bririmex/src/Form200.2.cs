@@ -878,9 +878,11 @@ namespace bririmex
                     int[] ia = new int[dataGridView1.SelectedRows.Count];
                     foreach (DataGridViewRow row in dataGridView1.SelectedRows)
                     {
+                        if (row.IsNewRow) continue;
                         ia[cal] = Int32.Parse(dataGridView1[0, row.Index].Value.ToString());
                         cal = cal + 1;
                     }
+                    Array.Resize(ref ia, cal);
                     data.DTL_Copy(ia);
                     // Paste becomes available only after a copy. Both actions reset the buttons
                     // afterwards.
@@ -913,19 +915,10 @@ namespace bririmex
         }
         private void LDelete_Click(object sender, EventArgs e)
         {
-            int aa;
-            int bb;
             int cal = 0;
-            int iflg = 0;
-            aa = dataGridView1.SelectedCells[0].RowIndex;
-            bb = dataGridView1.Rows.Count;
-            // When the current cell is on the new-entry row, one array slot is dropped. Rows with
-            // an empty column 0 are skipped when the array is filled.
-            if (aa == bb - 1)
-            {
-                iflg = 1;
-            }
-            int[] ia = new int[dataGridView1.SelectedRows.Count - iflg];
+            // Rows with an empty column 0 (the new-entry row) are skipped when the array is
+            // filled, and the array is then cut to the rows filled.
+            int[] ia = new int[dataGridView1.SelectedRows.Count];
 
             foreach (DataGridViewRow row in dataGridView1.SelectedRows)
             {
@@ -938,6 +931,7 @@ namespace bririmex
                     }
                 }
             }
+            Array.Resize(ref ia, cal);
 
             if (MessageBox.Show("選択した行を削除しますか？", "削除の確認", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
@@ -954,16 +948,16 @@ namespace bririmex
             }
             DS3D_Chk();
             
-            // SCodeT must be an integer. For example, "19" becomes "0019". Code 19 (tile walls)
-            // turns span-table mode off.
-            string code = string.Format("{0:D4}", int.Parse(SCodeT.Text));
+            // SCodeT is read as a number (blank or other text counts as 0). For example, "19"
+            // becomes "0019". Code 19 (tile walls) turns span-table mode off.
+            string code = string.Format("{0:D4}", (int)msystem.IsNumeric(SCodeT.Text));
             string Ucode = code.Substring(0, 4);
             if (Ucode == "0019")  // ﾀｲﾙ壁面はｽﾊﾟﾝ表禁止
             {
                 checkBox1.Checked = false;
             }
             // Codes 6 and 7 map section R to M, and F or G to E.
-            if(Ucode == "0006" || Ucode=="0007")
+            if(BuiT.Text.Length > 0 && (Ucode == "0006" || Ucode=="0007"))
             { string moji1 = BuiT.Text.Substring(0, 1);
                 if (moji1 == "R") BuiT.Text = "M" + BuiT.Text.Substring(1, BuiT.Text.Length - 1);
                 if (moji1 == "F" || moji1 == "G") BuiT.Text = "E" + BuiT.Text.Substring(1, BuiT.Text.Length - 1);

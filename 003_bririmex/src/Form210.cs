@@ -466,7 +466,7 @@ namespace bririmex
             }
             // F12 runs the check first, so P_Judge and the hint text are up to date before the
             // confirm logic reads them.
-            if ((e.KeyData & Keys.F12) == Keys.F12)
+            if (e.KeyCode == Keys.F12)
             {
                 OkB_Enter(sender, e);
                 OkB_Click(sender, e);
@@ -474,19 +474,19 @@ namespace bririmex
             //積水切欠き有ならキー操作を可能にする
             if (_Dalvabex == 1)
             {
-                if ((e.KeyData & Keys.F5) == Keys.F5)
+                if (e.KeyCode == Keys.F5)
                 {
                     rBtnL.Checked = true;
                 }
-                if ((e.KeyData & Keys.F6) == Keys.F6)
+                if (e.KeyCode == Keys.F6)
                 {
                     rBtnT.Checked = true;
                 }
-                if ((e.KeyData & Keys.F8) == Keys.F8)
+                if (e.KeyCode == Keys.F8)
                 {
                     rBtnR.Checked = true;
                 }
-                if ((e.KeyData & Keys.F9) == Keys.F9)
+                if (e.KeyCode == Keys.F9)
                 {
                     rBtnNo.Checked = true;
                 }
@@ -521,6 +521,7 @@ namespace bririmex
             }
             //画像が存在するかチェック
 
+            pictureBox1.Image?.Dispose();
             if (System.IO.File.Exists(ImgPath))
             {
                 // Image.FromFile keeps the file open while the image is in use.
@@ -908,8 +909,14 @@ namespace bririmex
             // OkB_Click.
             data.Dtl.Shukn = msystem.IsNumeric(this.HaikinT.Text).ToString();
 
-            // A new line is inserted and an edited line is updated at _EditNo.
-            if (_EditType == 0) data.Dtl_WorkInsert();
+            // A new line is inserted once and then edited at its number, so saving it again (all
+            // check, then confirm) updates it. An edited line is updated at _EditNo.
+            if (_EditType == 0)
+            {
+                data.Dtl_WorkInsert();
+                _EditType = 1;
+                _EditNo = int.Parse(data.Dtl.SelectNo);
+            }
             else data.Dtl_WorkUp(this._EditNo);
 
         }
@@ -1105,6 +1112,7 @@ namespace bririmex
             frm.EditNo(this._itype, SeihinCode, WarifuT.Text);
             frm.pointer = this;
             frm.ShowDialog();
+            frm.Dispose();
             if (_Warifu != "")
             {
                 this.WarifuT.Text = _Warifu;

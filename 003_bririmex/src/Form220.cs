@@ -409,6 +409,7 @@ namespace bririmex
 				text2 = System.Windows.Forms.Application.StartupPath + "\\images\\" + this._itype.ToString() + "fashion\\" + Ftype + ".jpg";
 				if (System.IO.File.Exists(text2))
 				{
+					pictureBox2.Image?.Dispose();
 					pictureBox2.Image = System.Drawing.Image.FromFile(text2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 				}
 			}

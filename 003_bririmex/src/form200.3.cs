@@ -254,7 +254,7 @@ namespace bririmex
             bool p_Result = false;
 
             //commentCode=0040
-            string SCD = string.Format("{0:D4}", (int.Parse(SCodeT.Text)));
+            string SCD = string.Format("{0:D4}", ((int)msystem.IsNumeric(SCodeT.Text)));
             SCD = SCD.Substring(0, 3);
             // No == -1 means a full check, so the standard limits are refreshed before the rows
             // are validated against them.
@@ -464,6 +464,7 @@ namespace bririmex
                     {
                         // The option image is replaced only when its file exists. Otherwise the
                         // previous picture stays on screen.
+                        pictureBox2.Image?.Dispose();
                         pictureBox2.Image = System.Drawing.Image.FromFile(imgname2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     }
                 }
@@ -471,6 +472,7 @@ namespace bririmex
             }
 
 
+            pictureBox1.Image?.Dispose();
             if (System.IO.File.Exists(imgname))
             {
                 pictureBox1.Image = System.Drawing.Image.FromFile(imgname.Replace('\\', System.IO.Path.DirectorySeparatorChar));
@@ -540,11 +542,13 @@ namespace bririmex
                 IlustName = Application.StartupPath + "\\images\\" + comboBox3.Text + ".jpg";
                 if (System.IO.File.Exists(IlustName))
                 {
+                    pictureBox2.Image?.Dispose();
                     pictureBox2.Image = System.Drawing.Image.FromFile(IlustName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
             }
             else
             {
+                pictureBox2.Image?.Dispose();
                 pictureBox2.Image = null;
             }
 
@@ -572,9 +576,7 @@ namespace bririmex
             if (itype == 0)
             {
                 p_filename = System.IO.Path.Combine(currentpath, filename);
-                // These Substring calls throw when BuiT is empty. This handler has no length
-                // guard, unlike the others.
-                if ((BuiT.Text.Substring(0, 1) == "V") || (BuiT.Text.Substring(0, 1) == "H") || BuiT.Text.Substring(0, 1) == "B")
+                if (BuiT.Text.Length > 0 && ((BuiT.Text.Substring(0, 1) == "V") || (BuiT.Text.Substring(0, 1) == "H") || BuiT.Text.Substring(0, 1) == "B"))
                 {
                     //コード価格設定「ベランダ（ファッショ）」はＣＤとＦＣをさばいとります
                     if (msystem.HasString(CurrentName, "ファ"))
@@ -620,7 +622,7 @@ namespace bririmex
                         {
                             // The code is padded to four digits before comparing, so "15" matches
                             // "0015".
-                            result = string.Format("{0:D4}", (int.Parse(SCodeT.Text)));
+                            result = string.Format("{0:D4}", ((int)msystem.IsNumeric(SCodeT.Text)));
                             DTYPE = result.Substring(0, 4);
                         }
 
@@ -645,7 +647,7 @@ namespace bririmex
             {
                 //おやじの感じでFILENAMEを決めてね
                 filename = "html\\4fashion\\index.html";
-                if (BuiT.Text.Substring(0, 1) == "L")
+                if (BuiT.Text.Length > 0 && BuiT.Text.Substring(0, 1) == "L")
                 {
                     //コード価格設定「ベランダ（ファッショ）」はＣＤとＦＣをさばいとります
                     if (msystem.HasString(CurrentName, "ファ"))
@@ -754,7 +756,7 @@ namespace bririmex
             {
                 // The four-digit code is split into a three-digit family and a last digit.
                 // Example: "57" becomes "0057", giving family "005" and digit "7".
-                result = string.Format("{0:D4}", (int.Parse(SCodeT.Text)));
+                result = string.Format("{0:D4}", ((int)msystem.IsNumeric(SCodeT.Text)));
                 DTYPE = result.Substring(0, 3);
                 LTYPE = result.Substring(3, 1); //03/06/17 /5,3,4
             }
@@ -867,7 +869,7 @@ namespace bririmex
             string LTYPE = "";
             if (SCodeT.Text.Length > 0)
             {
-                result = string.Format("{0:D4}", (int.Parse(SCodeT.Text)));
+                result = string.Format("{0:D4}", ((int)msystem.IsNumeric(SCodeT.Text)));
                 DTYPE = result.Substring(0, 3);
                 LTYPE = result.Substring(3, 1); //03/06/17 
             }
