@@ -103,7 +103,7 @@ private void button1_Click(object sender, EventArgs e)
 
             if (SCodeT.Text.Length > 0)
             {
-                sHin = string.Format("{0:D4}", int.Parse(SCodeT.Text));
+                sHin = string.Format("{0:D4}", (int)msystem.IsNumeric(SCodeT.Text));
                 s1 = sHin.Substring(0, 3);
                 s2 = sHin.Substring(3, 1);
             }

@@ -720,8 +720,8 @@ namespace bririmex
             if (SCodeT.Text.Length > 0)
             {
                 // The code is padded to four digits, for example "19" → "0019". A code that is not
-                // numeric throws here, outside the try block.
-                SCT = string.Format("{0:D4}", int.Parse(SCodeT.Text));
+                // numeric counts as 0.
+                SCT = string.Format("{0:D4}", (int)msystem.IsNumeric(SCodeT.Text));
                 SCD4 = SCT.Substring(0, 4);
             }
 
