@@ -273,6 +273,10 @@ namespace bririmex.Tests
             s = Import("13", imp => Paste(imp, head + "\n" + row + "\n"));
             Assert.Equal("V1001:TK24017:24017:つくば第一倉庫:20250415:0900", string.Join(":", new[] { "MSWARIFU", "BINKU", "KOJINO", "BUKENMEI", "KIBONYUBI", "NOUNYUTIME" }.Select(c => s.Single()[c])));
             Assert.Equal(new[] { "V1001:4:HS-24017-A" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["OEMWARIFU"]));
+
+            // Two-column paste: a code missing from the master is ordered as XXXXX beside a known one.
+            s = Import("13", imp => Paste(imp, "EFA1812\t2\nZZZ\t3\n"));
+            Assert.Equal(new[] { "XXXXX", "EFA1812" }, Col(s, "MSWARIFU"));
         }
 
         /// <summary>
@@ -334,6 +338,19 @@ namespace bririmex.Tests
             Assert.Equal(new[] { "EFA1812:4:600:1800" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["HABA"] + ":" + l["NAGASA"]));
             Assert.Equal("PH_", data.Buken.SakuseiSoftC);
             Assert.Equal(new[] { book }, Opened(opened));
+
+            // More than 200 orders (one per delivery date) are all written.
+            const string head = "施主番号\t品番\t数量\t便区\tステージ区分\t設備区分\t納期\t区分\t発注番号\t密度";
+            book = Book("many.xlsm", Sheet("発注明細", new[] { head }.Concat(Enumerable.Range(0, 201).Select(i => "C001\tEFA1812\t1\t01\t\t\t" + new DateTime(2024, 1, 1).AddDays(i).ToString("yyyyMMdd") + "\tG\tH0001\t36")).ToArray()));
+            Assert.Equal(201, Import("13", imp => Drop(imp, book)).Count);
+            // A sheet with no part numbers closes the screen with nothing ordered.
+            Form290 last = null;
+            Assert.Empty(Import("13", imp => Drop(last = imp, Book("none.xlsm", Sheet("発注明細", head, "C001\t\t4\t01\t\t\t20240120\tG\tH0001\t36")))));
+            Assert.True(last.IsDisposed);
+            // A sheet without the 密度 column: the error is shown.
+            captions.Clear();
+            Import("13", imp => Drop(imp, Book("old.xlsm", Sheet("発注明細", head.Replace("\t密度", ""), "C001\tEFA1812\t4\t01\t\t\t20240120\tG\tH0001"))));
+            Assert.Contains("エラー", captions);
         }
 
         const string TortemexHead = "No\t施主\t2\t3\t4\t5\tコード\t7\t型式\t数量\t10\t棟\t12\t納期";

@@ -100,9 +100,10 @@ namespace bririmex
                         {
                             if (i2F <= iRF)
                             {
+                                // XU starts with nine entries and grows when more floor columns follow.
+                                if (iRF - i2F >= XU.Length) Array.Resize(ref XU, iRF - i2F + 1);
                                 for (int n = 0; n <= iRF - i2F; n++)
                                 {
-                                    // XU holds nine entries, so at most nine floor columns fit.
                                     XU[n] = SWRT[i2F+n];
                                 }
                             }
@@ -216,10 +217,12 @@ namespace bririmex
                 {
                     // flg 0 means floor layout and flg 2 means two-column layout. Pana_List uses
                     // flg 2 to overwrite the fields from the master.
+                    bool done;
                     if (jFrm != 2)
-                        Pana_List(dt1,0);
+                        done = Pana_List(dt1,0);
                     else
-                        Pana_List(dt1,2);
+                        done = Pana_List(dt1,2);
+                    if (!done) return;
                     pointer.InData = 1;
                     // The form closes once the slips are created; the confirmation text says they
                     // cannot be undone.
@@ -302,7 +305,7 @@ namespace bririmex
                     , MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    Pana_List(dt1,1);
+                    if (!Pana_List(dt1,1)) return;
                     pointer.InData = 1;
                     Dispose();
                 }
@@ -315,10 +318,10 @@ namespace bririmex
             string RcvStr = Clipboard.GetText();
             char[] delChars = new char[] { '\r', '\n' };
             string[] ArrCB = RcvStr.Split(delChars, StringSplitOptions.RemoveEmptyEntries);
-            // The first line fixes the column count for the whole table. Every kept row is copied
-            // up to that many fields.
+            // The widest line fixes the column count for the whole table. Every kept row is copied
+            // up to that many fields; a shorter row leaves the rest empty.
             string[] ArrTo = ArrCB[0].Split(new char[] { '\t' });
-            int colCount = ArrTo.GetLength(0);
+            int colCount = ArrCB.Max(l => l.Split(new char[] { '\t' }).Length);
 
             DataTable dt = new DataTable();
             for (int c = 0; c < colCount; c++)
@@ -332,7 +335,7 @@ namespace bririmex
                 if (ArrTo[0].Length == 8 ) // Add 出荷日
                 {
                     DataRow InsertRow = dt.NewRow();
-                    for (int c = 0; c < colCount; c++) InsertRow[c] = ArrTo[c];
+                    for (int c = 0; c < colCount && c < ArrTo.Length; c++) InsertRow[c] = ArrTo[c];
                     dt.Rows.Add(InsertRow);
                 }
             }
@@ -343,7 +346,7 @@ namespace bririmex
                     , MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    Pana_List2(dt, 0);
+                    if (!Pana_List2(dt, 0)) return;
                     pointer.InData = 1;
                     Dispose();
                 }
@@ -351,11 +354,11 @@ namespace bririmex
         }
 
         // Data View
-        private void Pana_List(DataTable dt,int flg)
+        private bool Pana_List(DataTable dt,int flg)
         {
             string Bwarifu = "";
             string _SDate = "";
-            string[] SNo = new string[200];
+            string[] SNo = new string[dt.Rows.Count];
             string SID = "";
             int dCount = 0;
             int dCount2 = 0;
@@ -435,9 +438,9 @@ namespace bririmex
                     }
                 }
                 // DataRow 関連でシーケンシャルにソートするのに、こんなんしました...
-                dt = dt.AsEnumerable().OrderBy(r => r["Unit"])
+                dt = dt.AsEnumerable().OrderBy(r => r["Unit"].ToString())
                       .ThenBy(r => r["SChk"]).CopyToDataTable();
-                var rows = dt.AsEnumerable().OrderBy(r => r["Unit"])
+                var rows = dt.AsEnumerable().OrderBy(r => r["Unit"].ToString())
                       .ThenBy(r => r["SChk"]).ToList();
                 foreach (var row in rows)
                 {
@@ -542,8 +545,8 @@ namespace bririmex
                     if (msystem.IsNumeric(naga) == 0) naga = "600";
                     if (dCount2 == 0)
                     {
-                        // SNo has room for 200 slips. The ID comes from the running row count, so
-                        // it differs per slip.
+                        // SNo has room for one slip per row. The ID comes from the running row count,
+                        // so it differs per slip.
                         SNo[dCount3] = msystem.BRIRIMEX_ID(-12, (dCount + 1));
                         SID = SNo[dCount3];
                         string sBinku = warifu;
@@ -614,17 +617,21 @@ namespace bririmex
 
                 winfrm.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                winfrm.Close();
+                MessageBox.Show(ex.Message, "エラー");
+                return false;
             }
+            return true;
         }
 
-        private void Pana_List2(DataTable dt, int flg)
+        private bool Pana_List2(DataTable dt, int flg)
         {
             string Bwarifu = "";
             string _SDate = "";
 
-            string[] SNo = new string[200];
+            string[] SNo = new string[dt.Rows.Count];
             string SID = "";
             int dCount = 0;
             int dCount2 = 0;
@@ -645,6 +652,7 @@ namespace bririmex
             // Rows are handled in Col00 (date) order, so slip breaks on the date fall between
             // days.
             DataRow[] dRow = dt.Select("", "Col00");
+            string sNtime = _Ntime;
             try
             {
                 foreach (DataRow row in dRow)
@@ -705,9 +713,10 @@ namespace bririmex
                     {
                         rows = dt55.AsEnumerable().ToList();
                     }
-                    // When nothing is returned, the pasted date, product "70" and carrier "104"
-                    // are used.
+                    // When nothing is returned, the pasted date, the delivery time the paste started
+                    // with, product "70" and carrier "104" are used.
                     _Noki = xDate;
+                    _Ntime = sNtime;
                     _Shouhinno = "70";
                     string oKojiNo = "";
                     string DIrNo = "";
@@ -787,9 +796,13 @@ namespace bririmex
                 
                 winfrm.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                winfrm.Close();
+                MessageBox.Show(ex.Message, "エラー");
+                return false;
             }
+            return true;
         }
     }
 }

@@ -13,23 +13,22 @@ namespace bririmex
         /// customer, shipment, stage, equipment, kind, density and delivery date, then a detail
         /// line per row, then totals per header.
         /// </summary>
-        private void Pana_List3(DataTable dt, int flg)
+        private bool Pana_List3(DataTable dt, int flg)
         {
             string strKeyOld = "";
             string sNoOld = "";
-            // Holds one order number per opened order; a run with more than 200 key or date
-            // changes would index past the end.
-            string[] KAISO = new string[200];
+            // Holds one order number per opened order; each row opens at most one.
+            string[] KAISO = new string[dt.Rows.Count];
             string OradNo = "";
             int i0 = 0;
             int i1 = 0;
             int i5 = 0;
             int j = 0;
 
-            dt = dt
+            EnumerableRowCollection<DataRow> kept = dt
                 .AsEnumerable()
-                .Where(r => r["品番"].ToString().Trim() != "")
-                .CopyToDataTable();
+                .Where(r => r["品番"].ToString().Trim() != "");
+            dt = kept.Any() ? kept.CopyToDataTable() : dt.Clone();
 
 
             // Distinct part numbers, quoted with embedded single quotes doubled, so the product
@@ -277,9 +276,13 @@ namespace bririmex
                 }
                 spre.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                spre.Close();
+                MessageBox.Show(ex.Message, "エラー");
+                return false;
             }
+            return true;
         }
     }
 }
