@@ -318,6 +318,13 @@ namespace bririmex.Tests
             Assert.Equal(new[] { "V1001:4:A1836" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["OEMWARIFU"]));
             Assert.Equal(new[] { "V1002:2:B2030", "V1001:1:A1836" }, Lines(s[1]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["OEMWARIFU"]));
 
+            // More blocks than the 200 slips a run holds: the error is shown and the progress window closed.
+            captions.Clear();
+            var many = new[] { "取込データ", "山田ビル" }.Concat(Enumerable.Repeat(new[] { "DTL001\tＶ壁\t11\t2F", "V0001\t\t1\t6.0\t30.0\t100\t600\t3000\t\t\tFG", "DTLEND" }, 201).SelectMany(x => x));
+            Import("14", imp => Drop(imp, Book("many.xlsx", Sheet("data", many.ToArray()))));
+            Assert.Contains("エラー", captions);
+            Assert.Empty(Ui.OpenForms().OfType<Form110>());
+
             s = Import("14", imp => Paste(imp, string.Join("\r\n", SelrozoTable("佐藤", "2024/01/20 09:30", "A1836:3")) + "\r\n"));
             Assert.Equal("V1001:佐藤-新築", s.Single()["MSWARIFU"] + ":" + s[0]["BUKENMEI"]);
             Assert.Equal(new[] { "3" }, Col(Lines(s[0]["MJUCHUID"]), "JSU"));
@@ -418,6 +425,10 @@ namespace bririmex.Tests
             Assert.Equal(new[] { "①2F:N0001", "②2F:N0001" }, s.Select(x => x["MAISYOU"] + ":" + x["MSWARIFU"]));
             Assert.Equal(new[] { "N0001:2:100" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["ATSU"]));
             Assert.Equal(new[] { "N0001:1:100", "R0002:4:80" }, Lines(s[1]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["ATSU"]));
+            // A site-name row of two cells selects it too, and lines shorter than the unit columns are read as far as they go.
+            s = Import("17", x => Paste(x, "現場名\t佐藤店舗\r\n■3階本体\t\r\n一般\t\r\n品名\t高さ\t長さ\t①\t②\r\nN0001\t600\t2990\t2\t1\r\n特寸\t\r\nR0002\t600\t1990\t\t4\r\n"));
+            Assert.Equal(new[] { "①3F:N0001:2", "②3F:N0001:5" }, s.Select(x => x["MAISYOU"] + ":" + x["MSWARIFU"] + ":" + x["KJGOUKEISU"]));
+            Assert.Equal("佐藤店舗", data.Buken.Torikomimei);
 
             // Partner 13 floor table: the 品番 header gives the code column, rows after the second 合計 row are not read.
             s = Import("13", x => Paste(x, "No\t品番\t厚さ\t巾\t長さ\t2F\n\tEFA1812\t100\t600\t1800\t2\n合計\t\t\t\t\t2\n合計\t\t\t\t\t2\n\tEFA1812\t100\t600\t1800\t9\n"));

@@ -18,7 +18,7 @@ namespace bririmex
             //鋼製開口枠
             string sTKUnit = "";    //特管用Unit
             string chkNoki = "";
-            string[] newID = new string[300];  //仕様ファイルKey用ID（3桁-300）
+            List<string> newID = new List<string>();  //仕様ファイルKey用ID
             string sSkey = "";  //仕様ファイルKey用ID（3桁-300）
             int cnt0 = 0;
             int cnt = 0;
@@ -341,8 +341,7 @@ namespace bririmex
                         }
 
                         // The ID is built from the row sequence number, not from the header count.
-                        // InCount must stay below 300, the size of newID.
-                        newID[InCount] = msystem.BRIRIMEX_ID(-12, cnt0 + 1);    //連番目
+                        newID.Add(msystem.BRIRIMEX_ID(-12, cnt0 + 1));    //連番目
                         sSkey = newID[InCount];
 
                         string oyas = Oya;
@@ -461,8 +460,9 @@ namespace bririmex
                     
                     var Rows31 = Rows99.AsEnumerable().Select(r0 => new l<string, string>(r0["seihinno"].ToString(), r0["warifu"].ToString())).ToList();
                     // When several specification records match, each one gets its own detail. Each
-                    // record with a different brand gets a new header, and the header just written
-                    // is deleted before the first replacement.
+                    // record with a different brand gets a new header, and a header this row has
+                    // just written is deleted before the first replacement. A header shared with
+                    // earlier rows stays.
                     if (Rows31.Count > 1)
                     {
                         int i = 0;
@@ -471,17 +471,19 @@ namespace bririmex
                             string Oya1 = x.warifu.ToString();
                             if (Brand != x.sCode.ToString()) // newIDを作成し直す。
                             {
-                                if (i == 0)
+                                if (i == 0 && cnt == 0)
                                 {
                                     data.Bui_Delete(sSkey);
+                                    newID.RemoveAt(--InCount);
                                 }
                                 Brand = x.sCode.ToString();
-                                // Replacement IDs are offset by the record index, so they can
-                                // match IDs that later rows will generate from cnt0.
-                                newID[InCount] = msystem.BRIRIMEX_ID(-12, cnt0 + i + 1);    //連番目
+                                // Replacement IDs are offset by the record index; BRIRIMEX_ID never
+                                // reissues an ID, so they do not meet those of later rows.
+                                newID.Add(msystem.BRIRIMEX_ID(-12, cnt0 + i + 1));    //連番目
                                 sSkey = newID[InCount];
 
                                 data.Bui_Insert(0, sSkey, _Shouhinno, Brand, rAtu, Oya1, _SWeight, "0", "0", _Noki, _Ntime, "104", syoyuu, susvar, "", sBink, sKoji, "", "", Pkyozai, BName, pzip, pbasyo, "", Pshimai, PJigyo, DirNo, "");  //製品仕様テーブル,'104=鋼製クローラ
+                                InCount++;
                             }
                             data.Dtl_Set(sSkey, susu, Oya1, rAtu, rHaba, rNaga, rMeji, sName, fsen, "", rShukn, "", "", "", "", "", "", skrikt);
                             i++;
@@ -521,8 +523,10 @@ namespace bririmex
 
                 Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                d110.Close();
+                MessageBox.Show(ex.Message, "エラー");
             }
         }
 
