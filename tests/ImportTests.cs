@@ -322,11 +322,9 @@ namespace bririmex.Tests
             Assert.Equal(new[] { "V1001:4:A1836" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["OEMWARIFU"]));
             Assert.Equal(new[] { "V1002:2:B2030", "V1001:1:A1836" }, Lines(s[1]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"] + ":" + l["OEMWARIFU"]));
 
-            // More blocks than the 200 slips a run holds: the error is shown and the progress window closed.
-            captions.Clear();
+            // More than 200 blocks: each one gets its slip and the progress window is closed.
             var many = new[] { "取込データ", "山田ビル" }.Concat(Enumerable.Repeat(new[] { "DTL001\tＶ壁\t11\t2F", "V0001\t\t1\t6.0\t30.0\t100\t600\t3000\t\t\tFG", "DTLEND" }, 201).SelectMany(x => x));
-            Import("14", imp => Drop(imp, Book("many.xlsx", Sheet("data", many.ToArray()))));
-            Assert.Contains("エラー", captions);
+            Assert.Equal(201, Import("14", imp => Drop(imp, Book("many.xlsx", Sheet("data", many.ToArray())))).Count);
             Assert.Empty(Ui.OpenForms().OfType<Form110>());
 
             s = Import("14", imp => Paste(imp, string.Join("\r\n", SelrozoTable("佐藤", "2024/01/20 09:30", "A1836:3")) + "\r\n"));

@@ -489,8 +489,8 @@ namespace bririmex
 
             string unit = "";
             string unit2 = "";
-            // At most 200 slips per run fit in dennoNo.
-            string[] dennoNo = new string[200];
+            // dennoNo holds one slip per row at most.
+            string[] dennoNo = new string[dt.Rows.Count];
             string arg_ID = "";
             int ii = 0;
             int cnt02 = 0;
@@ -801,7 +801,7 @@ namespace bririmex
                 string Type1 = "";
                 string Unit1 = "";
                 string ID = "";
-                string[] ArgID = new string[200];
+                string[] ArgID = new string[dt.Rows.Count];
                 int ii = 0;
 
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -935,7 +935,7 @@ namespace bririmex
         {
             string Name = "";
             string Name2 = "";
-            string[] ArgID = new string[200];
+            string[] ArgID = new string[dtcsv.Rows.Count];
             string arg_ID = "";
             int number = 0;
             int ii = 0;
