@@ -208,7 +208,7 @@ namespace bririmex.Tests
             Click("MitsuSetB", captions);
             Assert.Equal(new[] { "確認" }, captions);
             var ws = Sheet(est, "条件");
-            Assert.IsType<HSSFSheet>(ws);
+            Assert.IsType<XSSFSheet>(ws);
             Assert.Equal("山田ビル新築", Cell(ws, 8, 3));
             Assert.Equal("東京都千代田区", Cell(ws, 9, 3));
             Assert.Equal("設計室", Cell(ws, 11, 3));
@@ -238,6 +238,7 @@ namespace bririmex.Tests
             Click("MitsuListB", captions);
             Assert.Equal(new[] { "確認" }, captions);
             var ls = Sheet(lst, "見積一覧");
+            Assert.IsType<XSSFSheet>(ls);
             Assert.Equal(new[] { "2024-001", "山田ビル", "山田", "設計室", "2200", "2000" }, Enumerable.Range(0, 6).Select(c => Cell(ls, 1, c)).ToArray());
             Assert.Equal(CellType.Numeric, ls.GetRow(1).GetCell(5).CellType);
         }

@@ -47,6 +47,7 @@ namespace bririmex.Tests
 
         public void Dispose()
         {
+            data.Buken.Teisyutsu = DateTime.Today.ToString("yyyy/MM/dd");
             try { if (main != null) Ui.CloseMain(main, thread); }
             finally { if (answers != null) answers.Dispose(); }
             data.Buken.Bukenmei = data.Buken.BukenNo = data.Buken.Basyo = data.Buken.YubinC = data.Buken.Moto = data.Buken.KojoC = "";
@@ -160,6 +161,38 @@ namespace bririmex.Tests
             var text = Print(main, "OrderLogItem");
             Has(text, "発注履歴管理表《物件No：K0001》", "■物件名：山田ビル", "■送日時：" + DateTime.Today.ToString("yy/MM/dd"), "製品名称", "割符（数）", "2 0011", "V2002(5)");
             Assert.DoesNotContain("V1001", text);
+        }
+
+        [Fact]
+        public void B41_delivery_drawing_shows_column_3_for_a_repeated_R_code()
+        {
+            ProjectTests.NewSection("20240101000000003", "R3003", "600", "1100", "1");
+            data.Dtl_WorkLoad(0);
+            data.Dtl.Warifu = "R3003";
+            data.Dtl.MJatu = "100";
+            data.Dtl.Haba1 = "600";
+            data.Dtl.Nagasa1 = "1200";
+            data.Dtl.Su = "1";
+            data.Dtl_WorkInsert();
+            data.Bui.MSeikajyuN[0] = "1000";   // column 1; column 3 (MSKajyuN), shown for R codes, stays 0
+            data.Bui_Save("20240101000000003");
+            Start();
+            Print(Edit(2), "ToolStripMenuItem");
+            // the repeated code still shows column 3 (blank), not column 1's repeat mark
+            Assert.Equal(2, Regex.Matches(Clip(), "\nR3003\t1\t\t  \t").Count);
+        }
+
+        [Fact]
+        public void B41_delivery_drawing_that_fails_is_reported_and_not_joined()
+        {
+            data.Buken.Teisyutsu = "";
+            data.Project_Save();
+            Start();
+            File.Delete(log);
+            var f = Edit(1);
+            Ui.On(f, () => Ui.Get<ToolStripMenuItem>(f, "ToolStripMenuItem").PerformClick());
+            Assert.Equal(new[] { "エラー" }, captions);
+            Assert.False(File.Exists(log));
         }
 
         [Fact]

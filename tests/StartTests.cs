@@ -58,6 +58,26 @@ namespace bririmex.Tests
         }
 
         [Fact]
+        public void D2_DbSet_reports_a_failed_copy_and_does_not_go_on()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "dbset-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var captions = new List<string>();
+            var cwd = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = dir;   // no inst folder here, so the library copy fails
+                using (Ui.AnswerMessageBoxes(captions))
+                {
+                    var main = Ui.Start(() => { try { typeof(DbSet.Form1).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }); } catch (Exception) { } });
+                    Assert.True(main.Join(60000));
+                }
+            }
+            finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
+            Assert.Equal(new[] { "DB更新", "エラー" }, captions);
+        }
+
+        [Fact]
         public void B1_start_opens_the_main_window()
         {
             var main = Ui.Start(() => typeof(Form010).Assembly.EntryPoint.Invoke(null, null));

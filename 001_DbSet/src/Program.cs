@@ -14,20 +14,19 @@ namespace DbSet
                 System.Windows.Forms.MessageBox.Show(hForm, "DBツール（AccessDatabaseEngine）のインストール開始・・・・", "DB更新", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             }
 
-            DB_Set();
+            if (!DB_Set()) return;
 
             using (Form1 hForm = new Form1())
             {
                 System.Windows.Forms.MessageBox.Show(hForm, "インストールが完了しました！\n\nMASALが自動で起動されるまでお待ち下さい！！", "DB更新完了", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             }
 
-            // The main application is started whether or not the copy or install succeeded.
             System.Threading.Thread.Sleep(5000);
             System.Diagnostics.Process.Start(Directory.GetCurrentDirectory() + @"\bririmex.exe");
             System.Windows.Forms.Application.Exit();
         }
 
-        public static void DB_Set()
+        public static bool DB_Set()
         {
 
             var ffile = Directory.GetCurrentDirectory() + @"\inst\x86\System.Data.SQLite.DLL";
@@ -59,18 +58,23 @@ namespace DbSet
                     System.IO.File.Copy(ffile, ffile2, true);
                     System.Threading.Thread.Sleep(5000);
                     // The engine installer runs only in a 64-bit process, and the wait blocks
-                    // until it exits; its result is not checked.
-                    WaitForExit(Directory.GetCurrentDirectory() + @"\inst\AccessDatabaseEngine_X64.exe", null);
+                    // until it exits; a failure to start it ends the setup.
+                    if (!WaitForExit(Directory.GetCurrentDirectory() + @"\inst\AccessDatabaseEngine_X64.exe", null)) return false;
 
 
                 }
-                // The cursor is reset only when no exception occurs, because the empty catch skips
-                // this line after a failed copy or start.
+                // The cursor is reset only on success; a failed copy or start leaves through the
+                // return above or the catch below.
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 
 
             }
-            catch{}
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "エラー");
+                return false;
+            }
+            return true;
 
         }
 
@@ -96,11 +100,13 @@ namespace DbSet
                 // This waits with no timeout, so a stalled installer blocks the caller
                 // indefinitely.
                 p.WaitForExit();
-                
+                p.Dispose();
+
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "エラー");
                 return false;
             }
         }

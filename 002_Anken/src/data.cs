@@ -754,16 +754,15 @@ namespace bririmex
 
         /// <summary>
         /// Fills the project name, address, designer and main contractor into fixed cells of the 条件
-        /// sheet, then saves over the same file in the 97-2003 format even though it was loaded as
-        /// 2007. Returns false on any failure.
+        /// sheet, then saves over the same file in the 2007 format it was loaded in. Returns false
+        /// on any failure.
         /// </summary>
         public static bool Mitsumori_Set(System.Windows.Forms.ListViewItem itemx, string oFileName, string mFileName)
         {
+            Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
 
             try
             {
-                Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
-
                 //案件
                 wb.LoadFromFile(mFileName, Spire.Xls.ExcelVersion.Version2007);
                 Spire.Xls.Worksheet worksheet = wb.Worksheets["条件"];
@@ -774,8 +773,7 @@ namespace bririmex
                 worksheet.Range[12, 4].Value = itemx.SubItems[data.Buken.Sekkei_no].Text;
                 worksheet.Range[13, 4].Value = itemx.SubItems[data.Buken.Motouke_no].Text;
 
-                // Dispose runs only on success; an exception skips it.
-                wb.SaveToFile(mFileName, Spire.Xls.ExcelVersion.Version97to2003);
+                wb.SaveToFile(mFileName, Spire.Xls.ExcelVersion.Version2007);
                 wb.Dispose();
 
                 return true;
@@ -783,6 +781,7 @@ namespace bririmex
             }
             catch (Exception)
             {
+                wb.Dispose();
                 return false;
             }
 
@@ -798,11 +797,10 @@ namespace bririmex
         public static string[] Mitsumori_Get(string mFileName)
         {
             string[] rw  = new string[6];
+            Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
 
             try
             {
-                Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
-
                 //案件
                 wb.LoadFromFile(mFileName, Spire.Xls.ExcelVersion.Version2007);
                 Spire.Xls.Worksheet worksheet = wb.Worksheets["条件"];
@@ -823,6 +821,7 @@ namespace bririmex
             }
             catch (Exception)
             {
+                wb.Dispose();
                 return rw;
             }
         }
@@ -834,11 +833,10 @@ namespace bririmex
         /// </summary>
         public static bool MitsumoriList_Set(string[] words, int i, string mFileName)
         {
+            Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
 
             try
             {
-                Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
-
                 //案件
                 wb.LoadFromFile(mFileName, Spire.Xls.ExcelVersion.Version2007);
                 Spire.Xls.Worksheet worksheet = wb.Worksheets["見積一覧"];
@@ -852,7 +850,7 @@ namespace bririmex
                 // before being stored as a number.
                 worksheet.Range[i, 6].NumberValue = msystem.IsNumeric(words[2]);
 
-                wb.SaveToFile(mFileName, Spire.Xls.ExcelVersion.Version97to2003);
+                wb.SaveToFile(mFileName, Spire.Xls.ExcelVersion.Version2007);
                 wb.Dispose();
 
                 return true;
@@ -860,6 +858,7 @@ namespace bririmex
             }
             catch (Exception)
             {
+                wb.Dispose();
                 return false;
             }
 

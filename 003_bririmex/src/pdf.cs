@@ -27,8 +27,7 @@ namespace bririmex
 
         /// <summary>
         /// hstr1 to hstr5 are the five extra header lines that GetHeader writes. Each report sets
-        /// them first, and Set_Warifu, Set_JWarifu and OrderLog blank or overwrite only the lines
-        /// they use.
+        /// all five first, blanking the lines it does not use.
         /// </summary>
         private static string hstr1 = "";
         private static string hstr2 = "";
@@ -230,7 +229,7 @@ namespace bririmex
         private static void list_Header(PdfWriter writer, PdfContentByte cb)
         {
             // Reads the font from the Windows fonts folder. If msgothic.ttc is missing there,
-            // CreateFont throws, and the caller's catch shows its warning.
+            // CreateFont throws, and the caller's catch shows the error.
             string Fonts = System.Environment.GetEnvironmentVariable("windir");
             BaseFont bfMSg = BaseFont.CreateFont(Fonts + "\\fonts\\msgothic.ttc,0", "Identity-H", true);
 
@@ -739,7 +738,11 @@ namespace bririmex
                 }
 
                 writpdfstr[j] = TempPath + "\\BELROVIK\\TEMP\\PDF\\list" + j.ToString() + ".pdf";
-                Set_list(f, writpdfstr[j], j, iSelect.Length);
+                if (!Set_list(f, writpdfstr[j], j, iSelect.Length))
+                {
+                    f.Close();
+                    return;
+                }
                 // Blank lines separate the row data of one part from the next in the clipboard
                 // text.
                 ClipText += "\n\n\n";
@@ -752,8 +755,6 @@ namespace bririmex
             // day write to the same file.
             string MakeTime = dt.ToString("HHmmss");
             string MulPdf = TempPath + "\\BELROVIK\\TEMP\\PDF\\list"+ MakeTime +".pdf";
-            // If a Set_list call failed, it showed a message and its file may be missing or
-            // partial, in which case the join throws here.
             fnJoinPdf(writpdfstr, MulPdf);
 
             f.Close();
@@ -764,8 +765,9 @@ namespace bririmex
         /// 自動化納品図データ挿入
         /// </summary>
         /// <param name="writpdf"></param>
-        public static void Set_list(Form110 pd, string writpdf,int SyoriNo,int AllNo)
+        public static bool Set_list(Form110 pd, string writpdf,int SyoriNo,int AllNo)
         {
+            FileStream file = null;
             try
             {
                 string readpdf = Application.StartupPath + "\\list.pdf";
@@ -776,7 +778,7 @@ namespace bririmex
                 // Landscape A4 matches the template. The template is imported once, and the same
                 // imported page is reused as the background of every page.
                 Document document = new Document(iTextSharp.text.PageSize.A4.Rotate());
-                FileStream file = new FileStream(writpdf, FileMode.Create);
+                file = new FileStream(writpdf, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(document, file);
                 document.Open();
 
@@ -1013,7 +1015,7 @@ namespace bririmex
                     // it is. pi keeps the value chosen for the clipboard.
                     if ((_iType == 0 || _iType == 4) && data.Bui.Bukenjyokn[data.Bui.SelectNo] == "0")
                     {
-                        if (Strs[0].Substring(0, 1) == "R")
+                        if (New_Str[0].Substring(0, 1) == "R")
                         {
                             if (Strs[3] != "；") Strs[3] = msystem.right_str(4, Strs[3], " ").Substring(0, 2);
                             cb.ShowTextAligned(Element.ALIGN_RIGHT, Strs[3], 130, 277 - (c * 23), 0);
@@ -1202,10 +1204,14 @@ namespace bririmex
                 // the trailer first.
                 document.Close();
                 file.Dispose();
+                rd.Close();
+                return true;
             }
-            catch
+            catch (Exception err)
             {
-                System.Windows.Forms.MessageBox.Show("PDF作成に失敗しました。\n\nファイルが既に開かれている可能性があります！", "確認", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                if (file != null) file.Dispose();
+                System.Windows.Forms.MessageBox.Show(err.Message, "エラー");
+                return false;
             }
         }
 
@@ -1217,13 +1223,14 @@ namespace bririmex
             string kk = Path.GetFileNameWithoutExtension(msystem.Mysetup.OpenFileName);
 
             Document document = new Document(iTextSharp.text.PageSize.A4.Rotate());
+            FileStream file = null;
             try
             {
                 string windir = System.Environment.GetEnvironmentVariable("windir");
                 // Index 1 of msmincho.ttc selects the second face in the collection.
                 BaseFont bfMSg = BaseFont.CreateFont(windir + @"\fonts\msmincho.ttc,1", "Identity-H", true);
 
-                FileStream file = new FileStream(Path.GetDirectoryName(msystem.Mysetup.OpenFileName) + @"\Buken001.pdf", FileMode.Create);
+                file = new FileStream(Path.GetDirectoryName(msystem.Mysetup.OpenFileName) + @"\Buken001.pdf", FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(document, file);
                 iTextSharp.text.Font fnt = new iTextSharp.text.Font(bfMSg, 14);
 
@@ -1507,6 +1514,7 @@ namespace bririmex
             }
             catch (Exception err)
             {
+                if (file != null) file.Dispose();
                 System.Diagnostics.Debug.WriteLine("---\r\n" + err.Message + "\r\n" + err.StackTrace);
 
                 System.Windows.Forms.MessageBox.Show(err.Message, "エラー");
@@ -1621,6 +1629,7 @@ namespace bririmex
             string kk = Path.GetFileNameWithoutExtension(msystem.Mysetup.OpenFileName);
 
             Document document = new Document(iTextSharp.text.PageSize.A4.Rotate());
+            FileStream file = null;
             try
             {
                 DataTable b = new DataTable();
@@ -1632,7 +1641,7 @@ namespace bririmex
                 string sp = "";
 
                 string windir = System.Environment.GetEnvironmentVariable("windir");
-                FileStream file = new FileStream(Path.GetDirectoryName(msystem.Mysetup.OpenFileName) + @"\Kubun001.pdf", FileMode.Create);
+                file = new FileStream(Path.GetDirectoryName(msystem.Mysetup.OpenFileName) + @"\Kubun001.pdf", FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(document, file);
                 BaseFont bfMSg = BaseFont.CreateFont(windir + @"\fonts\msmincho.ttc,1", "Identity-H", true);
 
@@ -1916,6 +1925,7 @@ namespace bririmex
             }
             catch (Exception err)
             {
+                if (file != null) file.Dispose();
                 System.Diagnostics.Debug.WriteLine("---\r\n" + err.Message + "\r\n" + err.StackTrace);
 
                 System.Windows.Forms.MessageBox.Show(err.Message, "エラー");
@@ -1936,6 +1946,7 @@ namespace bririmex
             t = data.Tanka_tbl();
 
             Document document = new Document(iTextSharp.text.PageSize.A4.Rotate());
+            FileStream file = null;
             try
             {
                 DataTable b = new DataTable();
@@ -1946,7 +1957,7 @@ namespace bririmex
                 string sp = "";
 
                 string windir = System.Environment.GetEnvironmentVariable("windir");
-                FileStream file = new FileStream(Path.GetDirectoryName(msystem.Mysetup.OpenFileName) + @"\Kane001.pdf", FileMode.Create);
+                file = new FileStream(Path.GetDirectoryName(msystem.Mysetup.OpenFileName) + @"\Kane001.pdf", FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(document, file);
                 BaseFont bfMSg = BaseFont.CreateFont(windir + @"\fonts\msmincho.ttc,1", "Identity-H", true);
 
@@ -2289,6 +2300,7 @@ namespace bririmex
             }
             catch (Exception err)
             {
+                if (file != null) file.Dispose();
                 System.Diagnostics.Debug.WriteLine("---\r\n" + err.Message + "\r\n" + err.StackTrace);
 
                 System.Windows.Forms.MessageBox.Show(err.Message, "エラー");
@@ -2907,6 +2919,7 @@ namespace bririmex
                 string fstr = "印刷日（" + String.Format("{0:yyyy/MM/dd HH:mm}", DateTime.Now) + "）";
                 hstr1 = "■物件名：" + BukenName;
                 hstr2 = "■送日時：" + OrderDateTime;
+                hstr3 = hstr4 = hstr5 = "";
 
                 PdfPTable table = new PdfPTable(7);
                 float[] widths = new float[] { 0.05f, 0.1f, 0.45f, 0.35f, 0.15f, 0.15f, 0.05f };
