@@ -394,7 +394,7 @@ namespace bririmex.Tests
         [Fact]
         public void Header_rows_tell_the_layout()
         {
-            // Generic CSV: a first line with 21+ fields and a 6-character first cell, or 22+ fields and a 13-character one.
+            // Generic CSV: a first line with 21+ fields and a 6-character first cell, or 23+ fields and a 13-character one.
             Form200 f;
             var imp = OpenImport("12", out f);
             var cells = Enumerable.Range(0, 23).Select(i => "c" + i).ToArray();
@@ -441,6 +441,12 @@ namespace bririmex.Tests
             Paste(imp, string.Join("\t", wide) + "\r\n");
             Assert.Equal(new[] { "A1836=5" }, List(imp));
             CloseScreens();
+            // A 34 column copy stops before the quantity column: it is not listed but read as a table,
+            // which holds no order.
+            imp = OpenImport("14", out f);
+            Paste(imp, string.Join("\t", wide.Take(34)) + "\r\n");
+            Assert.True(imp.IsDisposed);
+            CloseScreens();
             Assert.Empty(Sections());
 
             // Partner 11: a long ＡＬＣ line carries its name in token 2 and its quantity in token 3;
@@ -473,6 +479,12 @@ namespace bririmex.Tests
             // Partner 14 table: date and time cells shorter than 8 characters give 2019-01-01 09:00.
             var s = Import("14", x => Paste(x, string.Join("\r\n", SelrozoTable("佐藤", "1/20", "A1836:3")) + "\r\n"));
             Assert.Equal("20190101:0900", s.Single()["KIBONYUBI"] + ":" + s[0]["NOUNYUTIME"]);
+            // A date cell that is no date is reported, and nothing is ordered.
+            captions.Clear();
+            s = Import("14", x => Paste(x, string.Join("\r\n", SelrozoTable("佐藤", "2024/01/32", "A1836:3")) + "\r\n"));
+            Assert.Equal(new[] { "エラー" }, captions);
+            Assert.Empty(s);
+            CloseScreens();
 
             // Standard mode: a line with more fields than import.xlsx maps is reported and nothing is imported.
             captions.Clear();

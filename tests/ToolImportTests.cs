@@ -261,6 +261,25 @@ namespace bririmex.Tests
         }
 
         [Fact]
+        public void ETops_record_after_a_blank_line_matching_a_later_code_and_a_workbook_without_data()
+        {
+            Ui.FakeOpen();
+            // Code 330 with ID G1 (the lookup's second row) is registered though its OEM text is the floor set,
+            // and a blank line before it does not move its result to another line.
+            var g = ETops(11, "330", 21, "20240110", 40, "G1", 42, "H000000001", 53, "20240115", 61, "EFA1812", 121, "ﾕｶﾖｳALC ｲｯｼｷ", 142, "00000000004", 207, "K0001", 217, "山田邸", 339, "001", 445, "310");
+            var other = ETops(11, "999", 40, "G1", 53, "20240116", 61, "EFA1812", 142, "00000000002");
+            var s = Import("13", imp => Drop(imp, Write("etops", other + "\r\n\r\n" + g + "\r\n")));
+            Assert.Equal("EFA1812:K0001", s.Single()["MSWARIFU"] + ":" + s[0]["KOJINO"]);
+            Assert.Equal(new[] { "EFA1812:4" }, Lines(s[0]["MJUCHUID"]).Select(l => l["WARIFU"] + ":" + l["JSU"]));
+
+            // A workbook without the data sheet is reported.
+            captions.Clear();
+            Form200 f;
+            Drop(OpenImport("13", out f), Book("order.xlsx", Sheet("Sheet1", "a\tb")));
+            Assert.Equal(new[] { "確認", "エラー" }, captions);
+        }
+
+        [Fact]
         public void Drawing_item_layouts_and_an_unreadable_order_number()
         {
             // Without the "１" header: a half-width thickness+name line above ＡＬＣ… has its quantity just

@@ -292,7 +292,7 @@ namespace bririmex {
                 string dirpath = "";
                 // The output folders are set up only when the lookup table has rows. If it is
                 // empty, dirpath and MakeOutPath stay blank and the writes below fail, which the
-                // outer catch swallows.
+                // outer catch reports.
                 if (IDT.Rows.Count > 0)
                 {
                     DateTime now = DateTime.Now;
@@ -438,11 +438,11 @@ namespace bririmex {
                             string Etopscode = dr1["Code"].ToString();
                             string EtopsID = dr1["ID"].ToString(); ;
                             string HID = dr1["HID"].ToString(); ;
-                            // Rows are matched in table order and the first hit wins. A code plus
-                            // main ID match gives 99 and a code plus alternate ID match gives 2.
-                            // The OEM-text and order-number tests do not check the code, so any
-                            // table row can trigger them. If no row matches, Flg keeps its default
-                            // of "1".
+                            // Rows are matched in table order and the first code hit wins. A code
+                            // plus main ID match gives 99 and a code plus alternate ID match gives
+                            // 2. The OEM-text and order-number tests do not check the code, so
+                            // they set Flg 1 and go on to the later rows. If no row matches, Flg
+                            // keeps its default of "1".
                             if (Code == Etopscode && Id == EtopsID)
                             {
                                 Flg = "99";
@@ -456,18 +456,15 @@ namespace bririmex {
                             else if (msystem.HasString(Oem, "ﾕｶﾖｳALC ｲｯｼｷ"))
                             {
                                 Flg = "1";
-                                break;
                             }
                             else if (Hachuno.Length > 8)
                             {
                                 // The fifth character of the order number has to be "V" and the
-                                // plant "340" for Flg 1, which takes this row out of the later
-                                // grouping by job code.
+                                // plant "340" for Flg 1, which a later code match still replaces.
                                 string ss = Hachuno.Substring(4, 1);
                                 if (ss.Equals("V") && Kojyo.Equals("340"))
                                 {
                                     Flg = "1";
-                                    break;
                                 }
                             }
                         }
@@ -549,11 +546,7 @@ namespace bririmex {
                         List<DataRow> sime5 = sime4.Where(c => c["Koji"].ToString() == Koji2).ToList();
                         if (sime5.Count > 0)
                         {
-                            // The row index comes from "No" minus 1. This works only because "No"
-                            // is i+1 and rows are added in line order, with no record skipped. A
-                            // short line (under 510 bytes) adds no row and shifts every later
-                            // index.
-                            OUTDT.Rows[No3]["Flg"] = "0";
+                            dr3["Flg"] = "0";
                         }
                     }
                 }
@@ -570,7 +563,7 @@ namespace bririmex {
                         List<DataRow> sime5 = OEMTB.AsEnumerable().Where(c => c["oemwarifu"].ToString().Replace(" ", "") == Oem4).ToList();
                         if (sime5.Count == 0)
                         {
-                            OUTDT.Rows[No3]["G21"] = "1";
+                            dr3["G21"] = "1";
                         }
                         else
                         {
@@ -606,17 +599,17 @@ namespace bririmex {
                                 string bukenno = sime6["bukenno"].ToString();
                                 string warifu5 = sime6["warifu"].ToString();
                                 string schk1 = sime6["schk1"].ToString();
-                                OUTDT.Rows[No3]["warifu"] = warifu5;
+                                dr3["warifu"] = warifu5;
                                 if (bukenno == "12")
                                     bukenno = "";
-                                OUTDT.Rows[No3]["schk"] = bukenno + schk1 + dirno;
-                                OUTDT.Rows[No3]["Seihinno"] = sime6["seihinno"].ToString();
+                                dr3["schk"] = bukenno + schk1 + dirno;
+                                dr3["Seihinno"] = sime6["seihinno"].ToString();
                             }
 
                         }
                         // Each Flg 99 row is set to 0 here even when no split row is found, so it
                         // still goes to the combined output, flagged only by G21 = 1.
-                        OUTDT.Rows[No3]["Flg"] = "0";
+                        dr3["Flg"] = "0";
                     }
                 }
 
@@ -643,7 +636,7 @@ namespace bririmex {
                         List<DataRow> sime5 = OEMTB.AsEnumerable().Where(c => c["oemwarifu"].ToString().Trim() == Oem4.Trim() || c["warifu"].ToString().Trim() == Oem4.Trim()).ToList();
                         if (sime5.Count == 0)
                         {
-                            OUTDT.Rows[No]["G21"] = "1";
+                            g21Row["G21"] = "1";
                         }
                         else
                         {
@@ -666,8 +659,8 @@ namespace bririmex {
                             {
                                 string warifu5 = sime6["warifu"].ToString();
                                 string schk1 = sime6["schk1"].ToString();
-                                OUTDT.Rows[No]["warifu"] = warifu5;
-                                OUTDT.Rows[No]["Seihinno"] = sime6["seihinno"].ToString();
+                                g21Row["warifu"] = warifu5;
+                                g21Row["Seihinno"] = sime6["seihinno"].ToString();
                                 chk1 = "A" + sime6["atu"].ToString();
                                 chk2 = sime6["bukenno"].ToString();
                                 // With several matches, schk1 values are appended in order, while
@@ -675,9 +668,9 @@ namespace bririmex {
                                 // when nothing matches.
                                 dirno = dirno + schk1;
                             }
-                            OUTDT.Rows[No]["schk"] = chk2 + chk1 + stage + dirno;
+                            g21Row["schk"] = chk2 + chk1 + stage + dirno;
 
-                            OUTDT.Rows[No]["G21"] = "0";
+                            g21Row["G21"] = "0";
                         }
                     }
                 }
@@ -731,8 +724,9 @@ namespace bririmex {
                 Pana_EList(OUTDT, OEMTB1, ONE2, IDT);
                 data.SoftC_Save("ETOPS_");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "エラー");
             }
         }
         /// <summary>

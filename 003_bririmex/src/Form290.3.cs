@@ -61,7 +61,7 @@ namespace bririmex
             StringReader stringReader = new StringReader(text);
             char[] chrArray = new char[] { '\t' };
             // nof numbers the list rows starting at 1. num records which column layout format "14"
-            // uses: 0 means not yet decided, 1 means 33 to 49 columns, 2 means more than 50
+            // uses: 0 means not yet decided, 1 means 35 to 49 columns, 2 means more than 50
             // columns.
             int nof = 1;
             int num = 0;
@@ -84,7 +84,7 @@ namespace bririmex
                         {
                             reading = QualalinOrder_List(reading[0]);
                         }
-                        else if (reading[0].Length < 12 && data.Buken.AllSend.Equals("12"))
+                        else if (reading[0] != "" && reading[0].Length < 12 && data.Buken.AllSend.Equals("12"))
                         {
                             //ﾊﾟｰﾂ №の場合...
                             if (reading[0].Length < 7 || reading[0].Substring(0, 1) == "#")
@@ -119,7 +119,7 @@ namespace bririmex
                         // layout.
                         if (num == 0)
                         {
-                            if ((int)reading.Length >= 33 && (int)reading.Length < 50)
+                            if ((int)reading.Length >= 35 && (int)reading.Length < 50)
                             {
                                 num = 1;
                             }
@@ -128,9 +128,9 @@ namespace bririmex
                                 num = 2;
                             }
                         }
-                        // In the 33 to 49 column layout, the quantity is read from column index
+                        // In the 35 to 49 column layout, the quantity is read from column index
                         // 34, not from the second cell.
-                        if ((int)reading.Length >= 33 && (int)reading.Length < 50 && num == 1)
+                        if ((int)reading.Length >= 35 && (int)reading.Length < 50 && num == 1)
                         {
                             ListViewItem listViewItem1 = new ListViewItem()
                             {
@@ -154,12 +154,12 @@ namespace bririmex
                 if (dt.Rows.Count > 0) QualalinCAD_LPaste(dt);
             }
             // When the line-by-line parse gives nothing for format "14", the clipboard is reparsed
-            // as a table with a header row. The orders are then written directly and the form is
-            // closed. InData = 1 tells the caller that data was created.
+            // as a table with a header row. The orders are then written directly and, unless that
+            // fails, the form is closed. InData = 1 tells the caller that data was created.
             if (data.Buken.AllSend.Equals("14") && this.listView1.Items.Count == 0)
             {
                 DataTable dt1 = Clipboard2Dt();
-                Selrozo_List(dt1, 0);
+                if (!Selrozo_List(dt1, 0)) return;
                 pointer.InData = 1;
                 base.Dispose();
                 return;
@@ -356,7 +356,7 @@ namespace bririmex
                 if (MessageBox.Show("注文書を作成しますか？\n\nキャンセル＆取り消しは出来ません", "注文書作成の確認", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes )
 
                 {
-                Dalvabex_List(dataTable, 0);
+                if (!Dalvabex_List(dataTable, 0)) return;
                 pointer.InData = 1;
                 base.Dispose();
                 }
@@ -474,7 +474,7 @@ namespace bririmex
         /// Format "14" table import. The header values sit at fixed cells: rows 5, 7, 8 and 16 at
         /// given column indexes. Changing the customer's sheet layout moves all of them.
         /// </summary>
-        private void Selrozo_List(DataTable dt, int flg)
+        private bool Selrozo_List(DataTable dt, int flg)
         {
             string text2 = "";
             string text3 = "";
@@ -490,7 +490,7 @@ namespace bririmex
             // in column 35. If no rows qualify, nothing is written.
             List<DataRow> list_r = dt.AsEnumerable().Where(r => r[1].ToString().Length == 5 && msystem.IsNumeric(r[35].ToString()) > 0).ToList();
 
-            if (list_r.Count == 0) return;
+            if (list_r.Count == 0) return true;
 
             string wString = "";
             int n = 0;
@@ -663,11 +663,13 @@ namespace bririmex
             }
             catch (Exception exception1)
             {
-                return;
+                MessageBox.Show(exception1.Message, "エラー");
+                return false;
             }
+            return true;
         }
 
-        private void Dalvabex_List(DataTable dt, int flg)
+        private bool Dalvabex_List(DataTable dt, int flg)
         {
             string str = "";
             string str1 = "";
@@ -916,8 +918,11 @@ namespace bririmex
             }
             catch (Exception exception1)
             {
-                return;
+                form.Close();
+                MessageBox.Show(exception1.Message, "エラー");
+                return false;
             }
+            return true;
         }
     }
 }

@@ -231,7 +231,7 @@ namespace bririmex
             string strD2txt = strMyPath + "\\BELROVIK\\BRIRIMEX\\d2txt\\d2txt.bat";
             if (!File.Exists(strUnLha) || !File.Exists(strD2txt)){
                 if (MessageBox.Show("★追加機能のインストールが必要です。\n\nダウンロードしますか？", "ほんと？", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes){
-                    msystem.download("http://bririmex.example/soft/down/csetup.exe", strCsetup, 2);
+                    msystem.download("https://bririmex.example/soft/down/csetup.exe", strCsetup, 2);
                     msystem.ProcessStart(strCsetup, "");
                 }
 
@@ -315,7 +315,6 @@ namespace bririmex
             string strMyPath;
             string strAllName;
             Encoding MyEncoding;
-            StreamWriter sw;
             char[] delimiterChars;
             int keti = 1;
             int flg = -1;
@@ -356,7 +355,7 @@ namespace bririmex
                 strMyPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 strAllName = strMyPath + "\\BELROVIK\\TEMP\\belrovik.csv";
                 MyEncoding = Encoding.GetEncoding("shift_jis");
-                sw = new StreamWriter(strAllName, false, MyEncoding);  //true=追記 false=新規
+                using StreamWriter sw = new StreamWriter(strAllName, false, MyEncoding);  //true=追記 false=新規
                 lines = DataImport.Read_Text(FileName, null);
                 //読み込んだCSVファイルの区切り文字　トヨタ,  その他    タブ区切り
                 delimiterChars = new char[] { ',', '\t' };
@@ -386,7 +385,7 @@ namespace bririmex
                             }
                             warifu = words[15];
                         }
-                        if (words.Length > 21 && words[0].Length == 13){ //ダイワ
+                        if (words.Length > 22 && words[0].Length == 13){ //ダイワ
                             if (j == 0){
                                 sw.WriteLine("\"大和ﾊｳｽ工業㈱　" + words[22].Replace("'", "") + "\"");
                                 sw.WriteLine(",");
@@ -697,7 +696,7 @@ namespace bririmex
                 if (type != 0){
                     if (MessageBox.Show("注文書を作成しますか？\n\nキャンセル＆取り消しは出来ません", "注文書作成の確認", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
-                        Dalvabex_List(dt, 0);
+                        if (!Dalvabex_List(dt, 0)) return;
                         pointer.InData = 1;
                         this.Dispose();
                     }
