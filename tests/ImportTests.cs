@@ -352,10 +352,11 @@ namespace bririmex.Tests
             Form290 last = null;
             Assert.Empty(Import("13", imp => Drop(last = imp, Book("none.xlsm", Sheet("発注明細", head, "C001\t\t4\t01\t\t\t20240120\tG\tH0001\t36")))));
             Assert.True(last.IsDisposed);
-            // A sheet without the 密度 column: the error is shown.
+            // A sheet without the 密度 column: the error is shown and the screen stays open.
             captions.Clear();
-            Import("13", imp => Drop(imp, Book("old.xlsm", Sheet("発注明細", head.Replace("\t密度", ""), "C001\tEFA1812\t4\t01\t\t\t20240120\tG\tH0001"))));
+            Import("13", imp => Drop(last = imp, Book("old.xlsm", Sheet("発注明細", head.Replace("\t密度", ""), "C001\tEFA1812\t4\t01\t\t\t20240120\tG\tH0001"))));
             Assert.Contains("エラー", captions);
+            Assert.False(last.IsDisposed);
         }
 
         const string TortemexHead = "No\t施主\t2\t3\t4\t5\tコード\t7\t型式\t数量\t10\t棟\t12\t納期";

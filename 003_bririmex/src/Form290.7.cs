@@ -917,7 +917,7 @@ namespace bririmex
                     f.Refresh();
                     Worksheet worksheet = workbook.Worksheets[h.ToString()];
                     System.Data.DataTable dt = worksheet.ExportDataTable();
-                    Selrozo_List(dt, 0);
+                    if (!Selrozo_List(dt, 0)) { f.Close(); return false; }
                 }
                 f.Close();
             }

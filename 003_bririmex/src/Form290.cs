@@ -195,7 +195,7 @@ namespace bririmex
                         { // パナE-Tops
                             strName = filePath[0];
                             DataTable dt = DataImport.Xlsx2Dt(strName,"発注明細",0);
-                            Pana_List3(dt, 0);
+                            if (!Pana_List3(dt, 0)) return;
                             pointer.InData = 1;
                             this.Dispose();
                         }
@@ -443,10 +443,10 @@ namespace bririmex
             {
                 if (MessageBox.Show("注文書を作成しますか？\n\nキャンセル＆取り消しは出来ません", "注文書作成の確認", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes){
                     if (SheetCount == 0){
-                        Selrozo_List(dt);
+                        if (!Selrozo_List(dt)) return;
                     }
                     else{
-                        Selrozo_List2(workbook, SheetCount);
+                        if (!Selrozo_List2(workbook, SheetCount)) return;
                     }
                     pointer.InData = 1;
                     this.Dispose();
