@@ -354,9 +354,11 @@ namespace bririmex.Tests
             Assert.True(last.IsDisposed);
             // A sheet without the 密度 column: the error is shown and the screen stays open.
             captions.Clear();
-            Import("13", imp => Drop(last = imp, Book("old.xlsm", Sheet("発注明細", head.Replace("\t密度", ""), "C001\tEFA1812\t4\t01\t\t\t20240120\tG\tH0001"))));
+            Form200 f;
+            Drop(last = OpenImport("13", out f), Book("old.xlsm", Sheet("発注明細", head.Replace("\t密度", ""), "C001\tEFA1812\t4\t01\t\t\t20240120\tG\tH0001")));
             Assert.Contains("エラー", captions);
             Assert.False(last.IsDisposed);
+            CloseScreens();
         }
 
         const string TortemexHead = "No\t施主\t2\t3\t4\t5\tコード\t7\t型式\t数量\t10\t棟\t12\t納期";
@@ -508,14 +510,15 @@ namespace bririmex.Tests
             Assert.Equal("20190101:0900", s.Single()["KIBONYUBI"] + ":" + s[0]["NOUNYUTIME"]);
             // A date cell that is no date is reported, and nothing is ordered.
             captions.Clear();
-            s = Import("14", x => Paste(x, string.Join("\r\n", SelrozoTable("佐藤", "2024/01/32", "A1836:3")) + "\r\n"));
+            int n = Sections().Count;
+            Form200 f;
+            Paste(OpenImport("14", out f), string.Join("\r\n", SelrozoTable("佐藤", "2024/01/32", "A1836:3")) + "\r\n");
             Assert.Equal(new[] { "エラー" }, captions);
-            Assert.Empty(s);
+            Assert.Equal(n, Sections().Count);
             CloseScreens();
 
             // Standard mode: a line with more fields than import.xlsx maps is reported and nothing is imported.
             captions.Clear();
-            Form200 f;
             var imp = OpenImport("0", out f);
             Drop(imp, Write("bad.csv", "V0001,2,600,3000,FG,1\r\n"));
             Ui.WaitForm<Form200>();
