@@ -643,138 +643,138 @@ namespace bririmex
             // The file is overwritten on every run.
             using (System.IO.StreamWriter cw = new System.IO.StreamWriter(s02, false, System.Text.Encoding.GetEncoding(enc01)))
             {
-                DataTable dtcsv = new DataTable();
-                dtcsv.Columns.Add("Name",typeof(string));
-                dtcsv.Columns.Add("Code",typeof(string));
-                dtcsv.Columns.Add("Type",typeof(string));
-                dtcsv.Columns.Add("Su",typeof(string));
-                dtcsv.Columns.Add("Unit",typeof(string));
-                dtcsv.Columns.Add("Noki",typeof(string));
-                dtcsv.Columns.Add("m3",typeof(string));
+            DataTable dtcsv = new DataTable();
+            dtcsv.Columns.Add("Name",typeof(string));
+            dtcsv.Columns.Add("Code",typeof(string));
+            dtcsv.Columns.Add("Type",typeof(string));
+            dtcsv.Columns.Add("Su",typeof(string));
+            dtcsv.Columns.Add("Unit",typeof(string));
+            dtcsv.Columns.Add("Noki",typeof(string));
+            dtcsv.Columns.Add("m3",typeof(string));
 
-                //------------- >>>  読み込んだシートを表示する  <<< -------------------------
-                while (rd.Peek() > -1)
+            //------------- >>>  読み込んだシートを表示する  <<< -------------------------
+            while (rd.Peek() > -1)
+            {
+                string[] sArray = rd.ReadLine().Split(chs01);
+                // Only lines with at least 14 cells are used. The first such line (number 1) is
+                // treated as the header and skipped.
+                if (sArray.Length > 13)
                 {
-                    string[] sArray = rd.ReadLine().Split(chs01);
-                    // Only lines with at least 14 cells are used. The first such line (number 1) is
-                    // treated as the header and skipped.
-                    if (sArray.Length > 13)
+                    // The owner name and second cell of the first data line go into the CSV title.
+                    // This is written only once, at number 2.
+                    if (number == 2)
                     {
-                        // The owner name and second cell of the first data line go into the CSV title.
-                        // This is written only once, at number 2.
-                        if (number == 2)
+                        cw.WriteLine("\"施主：" + sArray[1] + " 様\",\"" + sArray[2].Trim() + "\",");
+                        cw.WriteLine(",");
+                        cw.WriteLine("\"* 寸法/<施主> *\",\"* 数量 *\",\"* Unit *\",\"* 納期 *\",\"* m3 *\",");
+                    }
+                    if (number > 1)
+                    {
+                        string[] strItem = sArray[6].Split(chs02);   // Codeよう
+                        // The type cell must split on '-' or '－' into at least four parts: a
+                        // prefix, two dimensions, and a thickness whose first three characters are
+                        // read. Otherwise the indexing throws.
+                        string[] strItem2 = sArray[8].Split(chs02);  // Typeよう
+                        if (sArray[0] != "")
                         {
-                            cw.WriteLine("\"施主：" + sArray[1] + " 様\",\"" + sArray[2].Trim() + "\",");
-                            cw.WriteLine(",");
-                            cw.WriteLine("\"* 寸法/<施主> *\",\"* 数量 *\",\"* Unit *\",\"* 納期 *\",\"* m3 *\",");
-                        }
-                        if (number > 1)
-                        {
-                            string[] strItem = sArray[6].Split(chs02);   // Codeよう
-                            // The type cell must split on '-' or '－' into at least four parts: a
-                            // prefix, two dimensions, and a thickness whose first three characters are
-                            // read. Otherwise the indexing throws.
-                            string[] strItem2 = sArray[8].Split(chs02);  // Typeよう
-                            if (sArray[0] != "")
-                            {
-                                double dc1 = msystem.IsNumeric(msystem.Hankaku(strItem2[1]));
-                                double dc2 = msystem.IsNumeric(msystem.Hankaku(strItem2[2]));
-                                double dc3 = msystem.IsNumeric(msystem.Hankaku(strItem2[3].Substring(0,3)));
+                            double dc1 = msystem.IsNumeric(msystem.Hankaku(strItem2[1]));
+                            double dc2 = msystem.IsNumeric(msystem.Hankaku(strItem2[2]));
+                            double dc3 = msystem.IsNumeric(msystem.Hankaku(strItem2[3].Substring(0,3)));
 
-                                // Volume is the three dimensions divided by 100 each, rounded to 3
-                                // places, then multiplied by the quantity. Example: 120, 455 and 910
-                                // give 1.2 × 4.55 × 9.1 = 49.686, and a quantity of 2 gives 99.372.
-                                // The quantity cell must parse as a number.
-                                dcmM3 = Math.Round(dc3 / 100 * dc1 / 100 * dc2 / 100, 3) * double.Parse(sArray[9]);
+                            // Volume is the three dimensions divided by 100 each, rounded to 3
+                            // places, then multiplied by the quantity. Example: 120, 455 and 910
+                            // give 1.2 × 4.55 × 9.1 = 49.686, and a quantity of 2 gives 99.372.
+                            // The quantity cell must parse as a number.
+                            dcmM3 = Math.Round(dc3 / 100 * dc1 / 100 * dc2 / 100, 3) * double.Parse(sArray[9]);
 
-                                DataRow dr = dtcsv.NewRow();
-                                dr["Name"] = sArray[1];
-                                dr["Code"] = strItem[0];
-                                dr["Type"] = strItem2[0] + "-" + dc1.ToString() + "-" + dc2.ToString() + "-" + dc3.ToString();
-                                dr["Su"] = sArray[9];
-                                dr["Unit"] = sArray[11];
-                                // An empty delivery date is replaced with 20000101.
-                                if (sArray[13].Trim() == "") sArray[13] = "20000101";
-                                dr["Noki"] = sArray[13];
-                                dr["m3"] = dcmM3;
+                            DataRow dr = dtcsv.NewRow();
+                            dr["Name"] = sArray[1];
+                            dr["Code"] = strItem[0];
+                            dr["Type"] = strItem2[0] + "-" + dc1.ToString() + "-" + dc2.ToString() + "-" + dc3.ToString();
+                            dr["Su"] = sArray[9];
+                            dr["Unit"] = sArray[11];
+                            // An empty delivery date is replaced with 20000101.
+                            if (sArray[13].Trim() == "") sArray[13] = "20000101";
+                            dr["Noki"] = sArray[13];
+                            dr["m3"] = dcmM3;
 
-                                dtcsv.Rows.Add(dr);
-                            }
+                            dtcsv.Rows.Add(dr);
                         }
                     }
-                    number = number + 1;
                 }
-                //-----//-----//-----//-----//-----//-----//-----//-----//-----//-----//-----
-                dcmSu = 0;
-                dcmM3 = 0;
-                string Name = "";
-                string Unit = "";
-                string Noki = "";
-                string Unit2 = "";
-                string Code2 = "";
-                string Noki2 = "";
-                // Sorting by Unit makes the subtotal breaks below line up with the unit groups.
-                DataRow[] rows = dtcsv.Select("", "Unit");
+                number = number + 1;
+            }
+            //-----//-----//-----//-----//-----//-----//-----//-----//-----//-----//-----
+            dcmSu = 0;
+            dcmM3 = 0;
+            string Name = "";
+            string Unit = "";
+            string Noki = "";
+            string Unit2 = "";
+            string Code2 = "";
+            string Noki2 = "";
+            // Sorting by Unit makes the subtotal breaks below line up with the unit groups.
+            DataRow[] rows = dtcsv.Select("", "Unit");
 
-                foreach (DataRow row in rows)
-                {
+            foreach (DataRow row in rows)
+            {
                 
-                    string Name3 = row["Name"].ToString();
-                    string Code3 = row["Code"].ToString();
-                    string Unit3 = row["Unit"].ToString();
-                    string Noki3 = row["Noki"].ToString();
+                string Name3 = row["Name"].ToString();
+                string Code3 = row["Code"].ToString();
+                string Unit3 = row["Unit"].ToString();
+                string Noki3 = row["Noki"].ToString();
 
-                    //---
+                //---
 
-                    Unit = Unit3;
-                    Noki = Noki3;
-                    if (Unit2 == "") {
-                        Name = Name3;
-                        Unit2 = Unit3;
-                        Code2 = Code3;
-                        Noki2 = Noki3;
-                    }
-                    //---
-                    if (Unit3 != Unit2)
-                    {
-                        cw.WriteLine("\"- < " + Name + " > -\",\"-【" + dcmSu.ToString() + "】-\",\"- 計【" + Unit2 + "(" + Code2 + ")】-\",,\"-【" + dcmM3 + "】-\"");
-                        dcmSu = 0;
-                        dcmM3 = 0;
-                    }
-                    else if (dcmSu != 0)
-                    {
-                        // Within a group, repeated unit cells are printed as ";", and so are repeated
-                        // dates that match the previous row.
-                        Unit = ";";
-                        if (Noki3 == Noki2) Noki = ";";
-                    }
-
+                Unit = Unit3;
+                Noki = Noki3;
+                if (Unit2 == "") {
                     Name = Name3;
                     Unit2 = Unit3;
                     Code2 = Code3;
                     Noki2 = Noki3;
-
-                    cw.WriteLine("\"" + msystem.Zenkaku(row["Type"].ToString()) + "\",\"" + row["Su"].ToString() + "\",\"" + Unit + "\",\"" + Noki + "\",\"\",");
-
-                    dcmSu = dcmSu + msystem.IsNumeric(row["Su"].ToString());
-                    dcmM3 = dcmM3 + msystem.IsNumeric(row["m3"].ToString());
-
-                    dcmSu2 = dcmSu2 + msystem.IsNumeric(row["Su"].ToString());
-                    dcmM3T = dcmM3T + msystem.IsNumeric(row["m3"].ToString());
                 }
-                // The last group's subtotal is written after the loop, then the grand total across all
-                // rows.
-                cw.WriteLine("\"- < " + Name + " > -\",\"-【" + dcmSu.ToString() + "】-\",\"- 計【" + Unit2 + "(" + Code2 + ")】-\",,\"-【" + dcmM3 + "】-\"");
-                cw.WriteLine(",\"《" + dcmSu2.ToString() + "》\",\"- 総計 -\",,\"《" + dcmM3T + "》\"");
+                //---
+                if (Unit3 != Unit2)
+                {
+                    cw.WriteLine("\"- < " + Name + " > -\",\"-【" + dcmSu.ToString() + "】-\",\"- 計【" + Unit2 + "(" + Code2 + ")】-\",,\"-【" + dcmM3 + "】-\"");
+                    dcmSu = 0;
+                    dcmM3 = 0;
+                }
+                else if (dcmSu != 0)
+                {
+                    // Within a group, repeated unit cells are printed as ";", and so are repeated
+                    // dates that match the previous row.
+                    Unit = ";";
+                    if (Noki3 == Noki2) Noki = ";";
+                }
 
-                cw.Close();
-                //--------------------------------------------
-                msystem.ProcessStart(s02, "");
-                // ------------------- 現場新規作成
-                Tortemex_List(dtcsv);
-                // ----------------------
-                pointer.InData = 1;
-                this.Dispose();
+                Name = Name3;
+                Unit2 = Unit3;
+                Code2 = Code3;
+                Noki2 = Noki3;
+
+                cw.WriteLine("\"" + msystem.Zenkaku(row["Type"].ToString()) + "\",\"" + row["Su"].ToString() + "\",\"" + Unit + "\",\"" + Noki + "\",\"\",");
+
+                dcmSu = dcmSu + msystem.IsNumeric(row["Su"].ToString());
+                dcmM3 = dcmM3 + msystem.IsNumeric(row["m3"].ToString());
+
+                dcmSu2 = dcmSu2 + msystem.IsNumeric(row["Su"].ToString());
+                dcmM3T = dcmM3T + msystem.IsNumeric(row["m3"].ToString());
+            }
+            // The last group's subtotal is written after the loop, then the grand total across all
+            // rows.
+            cw.WriteLine("\"- < " + Name + " > -\",\"-【" + dcmSu.ToString() + "】-\",\"- 計【" + Unit2 + "(" + Code2 + ")】-\",,\"-【" + dcmM3 + "】-\"");
+            cw.WriteLine(",\"《" + dcmSu2.ToString() + "》\",\"- 総計 -\",,\"《" + dcmM3T + "》\"");
+
+            cw.Close();
+            //--------------------------------------------
+            msystem.ProcessStart(s02, "");
+            // ------------------- 現場新規作成
+            Tortemex_List(dtcsv);
+            // ----------------------
+            pointer.InData = 1;
+            this.Dispose();
             }
         }
         // MMMMMMMMMMMMMMMMMMMMMMMMMM MMMMMMMMMMMMMMMMMMMMMMMMMM MMMMMM
