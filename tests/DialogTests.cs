@@ -179,6 +179,9 @@ namespace bririmex.Tests
             var click = Click(f, () => Ui.Get<ToolStripDropDownButton>(f, "toolStripDropDownButton1").PerformClick());
             Pick("12　3Dファッション");
             Done(click);
+            // With a blank part the option field opens no picker.
+            Ui.On(f, () => { var part = f.BuiT.Text; f.BuiT.Text = ""; Ui.Get<TextBox>(f, "textBox22").Focus(); f.BuiT.Text = part; f.BuiT.Focus(); });
+            Assert.DoesNotContain(Ui.OpenForms(), x => x is Form400);
             // 3D fashion (code 12, thickness 100): html\0fashion\100.html
             click = Click(f, () => Ui.Get<TextBox>(f, "textBox22").Focus());
             var o = Ui.WaitForm<Form400>();
@@ -187,17 +190,6 @@ namespace bririmex.Tests
             Done(click);
             Ui.On(f, () => Assert.Equal("DW01", Ui.Get<TextBox>(f, "textBox22").Text));
             Assert.Equal("DW01", Saved(f, "MTYPE01_MC7"));
-        }
-
-        [Fact]
-        public void Option_field_with_a_blank_part_opens_no_picker()
-        {
-            var f = Open("NewBui0");
-            var click = Click(f, () => Ui.Get<ToolStripDropDownButton>(f, "toolStripDropDownButton1").PerformClick());
-            Pick("12　3Dファッション");
-            Done(click);
-            Ui.On(f, () => { f.BuiT.Text = ""; Ui.Get<TextBox>(f, "textBox22").Focus(); });
-            Assert.DoesNotContain(Ui.OpenForms(), x => x is Form400);
         }
 
         [Fact]
